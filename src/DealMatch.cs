@@ -353,12 +353,12 @@ namespace OutlookAddIn3
 
                 DataTable dtSolutionRatingSeed = DealBL.GetSolutionRatingSeed();
                 cbSolutionRating.DataSource = dtSolutionRatingSeed;
-                cbSolutionRating.DisplayMember = "SolutingRatingValue";
+                cbSolutionRating.DisplayMember = "SolutionRatingValue";
                 cbSolutionRating.ValueMember = "SolutionRatingId";
 
                 DataTable dtSolutionRatingSeedOut = dtSolutionRatingSeed.Copy();
                 cbCloudSolutionRating.DataSource = dtSolutionRatingSeedOut;
-                cbCloudSolutionRating.DisplayMember = "SolutingRatingValue";
+                cbCloudSolutionRating.DisplayMember = "SolutionRatingValue";
                 cbCloudSolutionRating.ValueMember = "SolutionRatingId";
 
                 cbDealStatus.DataSource = DealBL.GetDealStatusSeed();

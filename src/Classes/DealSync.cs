@@ -6,6 +6,11 @@ namespace OutlookAddIn3.Classes
     public class DealSync
     {
         /// <summary>
+        /// The synced-deal screen while it is open; DealMatch reloads it after a save.
+        /// </summary>
+        public static FrmSynchedDealUpdate frmSynchedDealUpdate;
+
+        /// <summary>
         /// Copies the array into a new list in the same order. A null array throws before any list
         /// is made.
         /// </summary>

@@ -138,9 +138,9 @@ namespace OutlookAddIn3.Classes
             {
                 // Releases in reverse order of acquisition so the Outlook COM objects are not held
                 // until finalization.
-                if (taskItems != null) System.Runtime.InteropServices.Marshal.ReleaseComObject(taskItems);
-                if (taskFolder != null) System.Runtime.InteropServices.Marshal.ReleaseComObject(taskFolder);
-                if (outlookNameSpace != null) System.Runtime.InteropServices.Marshal.ReleaseComObject(outlookNameSpace);
+                if (taskItems != null && System.Runtime.InteropServices.Marshal.IsComObject(taskItems)) System.Runtime.InteropServices.Marshal.ReleaseComObject(taskItems);
+                if (taskFolder != null && System.Runtime.InteropServices.Marshal.IsComObject(taskFolder)) System.Runtime.InteropServices.Marshal.ReleaseComObject(taskFolder);
+                if (outlookNameSpace != null && System.Runtime.InteropServices.Marshal.IsComObject(outlookNameSpace)) System.Runtime.InteropServices.Marshal.ReleaseComObject(outlookNameSpace);
             }
 
             return outTask;

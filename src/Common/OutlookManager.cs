@@ -9,6 +9,8 @@ using OutlookAddIn3.Common;
 
 namespace OutlookAddIn3.Common
 {
+    using Contact = OutlookAddIn3.ServiceReference1.Contact;
+
     /// <summary>
     /// Static holder for the Outlook COM objects and the contact table from the most recent
     /// GetOutlookContacts call, shared by every caller in the add-in.
@@ -364,12 +366,12 @@ namespace OutlookAddIn3.Common
 
             // Clean up.
 
-            if (outlookNs != null)
+            if (outlookNs != null && Marshal.IsComObject(outlookNs))
             {
                 Marshal.ReleaseComObject(outlookNs);
             }
 
-            if (table != null)
+            if (table != null && Marshal.IsComObject(table))
             {
                 Marshal.ReleaseComObject(table);
             }

@@ -15,8 +15,8 @@ namespace OutlookAddIn3.Contact
         public int skip;
         public int CancelSyn;
         /// <summary>
-        /// Static, so it is shared by every instance of this dialog. FormClosing relies on it to
-        /// tell a chosen close from a plain one.
+        /// Static, so it is shared by every instance of this dialog; Load resets it. FormClosing
+        /// relies on it to tell a chosen close from a plain one.
         /// </summary>
         public static bool ContinueSyn;
         public List<ServiceReference1.Contact> DeletedinTeldatrolist;
@@ -29,14 +29,15 @@ namespace OutlookAddIn3.Contact
         }
 
         /// <summary>
-        /// Action, skip and CancelSyn are reset here, not in the constructor, so they start at 0
-        /// each time the form loads.
+        /// Action, skip, CancelSyn and ContinueSyn are reset here, not in the constructor, so they
+        /// start at 0 (false) each time the form loads.
         /// </summary>
         private void DeleteManagement_Load(object sender, EventArgs e)
         {
             Action = 0;
             skip = 0;
             CancelSyn = 0;
+            ContinueSyn = false;
             GridDeletedinOutlooklist.DataSource = ManageList(this.DeletedinOutlooklist);
             GridDeletedinTeldatrolist.DataSource = ManageList(this.DeletedinTeldatrolist);
             // Cell 0 is the designer's checkbox column, placed before the bound columns, so every

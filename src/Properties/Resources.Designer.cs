@@ -75,5 +75,43 @@ namespace OutlookAddIn3.Properties {
                 return ResourceManager.GetString("webapiservice", resourceCulture);
             }
         }
+        /// <summary>
+        ///   Looks up the server database connection string.
+        /// </summary>
+        internal static string serverdatabase {
+            get {
+                return ResourceManager.GetString("serverdatabase", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
+        internal static System.Drawing.Bitmap btnCancel {
+            get {
+                object obj = ResourceManager.GetObject("btnCancel", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
+        internal static System.Drawing.Bitmap btnSubmit {
+            get {
+                object obj = ResourceManager.GetObject("btnSubmit", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
+        internal static System.Drawing.Bitmap btnsave1 {
+            get {
+                object obj = ResourceManager.GetObject("btnsave1", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
     }
 }

@@ -31,34 +31,34 @@ namespace OutlookAddIn3.ServiceReference1 {
         void LogSynDate(string EntityName, Credential LoggedCredential, string syndatetimeofclientcomputer);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IService1/SynSaleswahtooutlookfor_InsertList", ReplyAction="http://tempuri.org/IService1/SynSaleswahtooutlookfor_InsertListResponse")]
-        Contact[] SynSaleswahtooutlookfor_InsertList(Credential LoggedCredential);
+        Contact[] SynTeldatrotooutlookfor_InsertList(Credential LoggedCredential);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IService1/SynSaleswahtooutlookfor_UpdateList", ReplyAction="http://tempuri.org/IService1/SynSaleswahtooutlookfor_UpdateListResponse")]
-        Contact[] SynSaleswahtooutlookfor_UpdateList(Credential LoggedCredential);
+        Contact[] SynTeldatrotooutlookfor_UpdateList(Credential LoggedCredential);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IService1/LogAddedContactinSaleswah", ReplyAction="http://tempuri.org/IService1/LogAddedContactinSaleswahResponse")]
-        void LogAddedContactinSaleswah(ContactLogMapper[] InsertedContactlist, Credential LoggedCredential);
+        void LogAddedContactinTeldatro(ContactLogMapper[] InsertedContactlist, Credential LoggedCredential);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IService1/GetOutlookcontacts", ReplyAction="http://tempuri.org/IService1/GetOutlookcontactsResponse")]
         string[] GetOutlookcontacts(Credential LoggedCredential);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IService1/SendOutlooktoSaleswahInsertList", ReplyAction="http://tempuri.org/IService1/SendOutlooktoSaleswahInsertListResponse")]
-        ContactLogMapper[] SendOutlooktoSaleswahInsertList(Contact[] InsertContactlist, Credential LoggedCredential);
+        ContactLogMapper[] SendOutlooktoTeldatroInsertList(Contact[] InsertContactlist, Credential LoggedCredential);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IService1/SendOutlooktoSaleswahUpdateList", ReplyAction="http://tempuri.org/IService1/SendOutlooktoSaleswahUpdateListResponse")]
-        int SendOutlooktoSaleswahUpdateList(Contact[] UpdateContactcontactlist, Credential LoggedCredential);
+        int SendOutlooktoTeldatroUpdateList(Contact[] UpdateContactcontactlist, Credential LoggedCredential);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IService1/GetAllOutlookSynContacts", ReplyAction="http://tempuri.org/IService1/GetAllOutlookSynContactsResponse")]
         Contact[] GetAllOutlookSynContacts(Credential LoggedCredential, int status);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IService1/DeletecontactsinSaleswah", ReplyAction="http://tempuri.org/IService1/DeletecontactsinSaleswahResponse")]
-        int DeletecontactsinSaleswah(string contactIds, Credential LoggedCredential);
+        int DeletecontactsinTeldatro(string contactIds, Credential LoggedCredential);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IService1/DeletecontactLoginSaleswah", ReplyAction="http://tempuri.org/IService1/DeletecontactLoginSaleswahResponse")]
-        int DeletecontactLoginSaleswah(string contactIds, Credential LoggedCredential);
+        int DeletecontactLoginTeldatro(string contactIds, Credential LoggedCredential);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IService1/RecoverContactInSaleswah", ReplyAction="http://tempuri.org/IService1/RecoverContactInSaleswahResponse")]
-        int RecoverContactInSaleswah(Contact[] Recovercontactlist, Credential LoggedCredential);
+        int RecoverContactInTeldatro(Contact[] Recovercontactlist, Credential LoggedCredential);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IService1/GetAccountwhichTobeAdd", ReplyAction="http://tempuri.org/IService1/GetAccountwhichTobeAddResponse")]
         Account[] GetAccountwhichTobeAdd(Credential LoggedCredential, string AccountIds);
