@@ -15,6 +15,9 @@ namespace Host
         static int Main(string[] args)
         {
             string verb = args.Length > 0 ? args[0] : "";
+            // Mono's WCF client would post its replies to a WinForms synchronization context that
+            // the UI thread, blocked in the call, never runs.
+            WindowsFormsSynchronizationContext.AutoInstall = false;
             int exitCode = 0;
             var thread = new Thread(() =>
             {

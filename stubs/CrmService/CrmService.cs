@@ -2,7 +2,7 @@
 // (Iquasariolive), which can't be had here. It hosts both contracts with WCF's ServiceHost and
 // BasicHttpBinding on the addresses the add-in's resources name, and does the real work of the
 // operations the add-in calls on its own store: one XML file, given on the command line, read at
-// start and written after each change. Sign-in is a plain stand-in: it answers with the user of that
+// start and after a user changed it, and written after each change. Sign-in is a plain stand-in: it answers with the user of that
 // e-mail address. Operations the add-in does not call do nothing.
 using System;
 using System.Collections.Generic;
@@ -55,16 +55,31 @@ namespace CrmService
         public string LastContactSync;
     }
 
-    [ServiceBehavior(InstanceContextMode = InstanceContextMode.Single, ConcurrencyMode = ConcurrencyMode.Single)]
+    [ServiceBehavior(InstanceContextMode = InstanceContextMode.Single, ConcurrencyMode = ConcurrencyMode.Single, UseSynchronizationContext = false)]
     public class CrmService : IService1, Iquasariolive
     {
         readonly string path;
-        readonly CrmStore store;
+        CrmStore current;
+        DateTime readTime;
 
         public CrmService(string path)
         {
             this.path = path;
-            store = File.Exists(path) ? (CrmStore)new XmlSerializer(typeof(CrmStore)).Deserialize(new StringReader(File.ReadAllText(path))) : new CrmStore();
+        }
+
+        /// <summary>The store as the file holds it: read at start, and again after a user changed the file.</summary>
+        CrmStore store
+        {
+            get
+            {
+                DateTime writeTime = File.Exists(path) ? File.GetLastWriteTimeUtc(path) : DateTime.MinValue;
+                if (current == null || writeTime != readTime)
+                {
+                    current = File.Exists(path) ? (CrmStore)new XmlSerializer(typeof(CrmStore)).Deserialize(new StringReader(File.ReadAllText(path))) : new CrmStore();
+                    readTime = writeTime;
+                }
+                return current;
+            }
         }
 
         /// <summary>Hosts both services on the addresses in the add-in's resources.</summary>
@@ -94,7 +109,8 @@ namespace CrmService
 
         void Save()
         {
-            using (var writer = new StreamWriter(path)) new XmlSerializer(typeof(CrmStore)).Serialize(writer, store);
+            using (var writer = new StreamWriter(path)) new XmlSerializer(typeof(CrmStore)).Serialize(writer, current);
+            readTime = File.GetLastWriteTimeUtc(path);
         }
 
         static T Copy<T>(object source) where T : new()
