@@ -126,14 +126,18 @@ namespace OutlookAddIn3.Tests
             var queue = new Queue<(string form, Action<Form> act)>(steps);
             var started = DateTime.Now;
             var unexpected = new List<string>();
+            bool pending = false;
             var timer = new Timer { Interval = 100 };
             timer.Tick += (sender, e) =>
             {
                 Form form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible);
-                if (form == null) return;
+                if (form == null || pending) return;
                 if (queue.Count > 0 && form.GetType().Name == queue.Peek().form)
                 {
-                    queue.Dequeue().act(form);
+                    // Acts after this tick, so that a dialog the action opens still gets ticks.
+                    var step = queue.Dequeue();
+                    pending = true;
+                    form.BeginInvoke(new System.Action(() => { pending = false; step.act(form); }));
                 }
                 else if (queue.Count == 0 || DateTime.Now - started > TimeSpan.FromSeconds(20))
                 {
