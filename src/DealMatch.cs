@@ -266,7 +266,7 @@ namespace OutlookAddIn3
                         // hence the -1 below: DealStatusId 3 selects index 2.
                         cbSolutionRating.SelectedIndex = Convert.ToInt32(outlookDealdata.Rows[0]["SolutionRatingId"]);
                     }
-                    dTPForcastDate.Text = outlookDealdata.Rows[0]["ForecastDate"].ToString();
+                    dTPForcastDate.Text = Convert.ToDateTime(outlookDealdata.Rows[0]["ForecastDate"]).ToShortDateString();
                     if (outlookDealdata.Rows[0]["ChanceId"] != DBNull.Value)
                     {
                         cbOurChance.SelectedIndex = Convert.ToInt32(outlookDealdata.Rows[0]["ChanceId"]);
@@ -294,7 +294,7 @@ namespace OutlookAddIn3
                     txtCloudDealValue.Text = cloudDeal.BudgetValue.ToString();
                     txtCloudBudgetValue.Text = cloudDeal.BudgetValue.ToString();
                     cbCloudSolutionRating.SelectedIndex = Convert.ToInt32(cloudDeal.SolutionRatingId);
-                    dTPCloudForcastDate.Text = cloudDeal.ForecastDate.ToString();
+                    dTPCloudForcastDate.Text = cloudDeal.ForecastDate.ToShortDateString();
                     cbCloudChance.SelectedIndex = Convert.ToInt32(cloudDeal.ChanceId);
                     cbCloudBudgetStage.SelectedIndex = Convert.ToInt32(cloudDeal.BudgetStageId);
                     cbCloudDealStatus.SelectedIndex = Convert.ToInt32(cloudDeal.DealStatus) - 1;

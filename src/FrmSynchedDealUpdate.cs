@@ -76,6 +76,8 @@ namespace OutlookAddIn3
             cloudDealId = Convert.ToInt64(gridSynchedDeals.CurrentRow.Cells["CloudDealId"].Value);
             outlookDealId = Convert.ToInt64(gridSynchedDeals.CurrentRow.Cells["OutlookDealId"].Value);
             new DealMatch().ShowDialog(this);
+            // DealMatch disposes itself on save, and Mono then leaves its owner disabled.
+            Enabled = true;
         }
 
         private void btnClose_Click(object sender, EventArgs e)

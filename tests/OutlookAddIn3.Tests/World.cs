@@ -127,6 +127,7 @@ namespace OutlookAddIn3.Tests
             var started = DateTime.Now;
             var unexpected = new List<string>();
             bool pending = false;
+            var failures = new List<Exception>();
             var timer = new Timer { Interval = 100 };
             timer.Tick += (sender, e) =>
             {
@@ -137,7 +138,19 @@ namespace OutlookAddIn3.Tests
                     // Acts after this tick, so that a dialog the action opens still gets ticks.
                     var step = queue.Dequeue();
                     pending = true;
-                    form.BeginInvoke(new System.Action(() => { pending = false; step.act(form); }));
+                    form.BeginInvoke(new System.Action(() =>
+                    {
+                        pending = false;
+                        try
+                        {
+                            step.act(form);
+                        }
+                        catch (Exception ex)
+                        {
+                            failures.Add(ex);
+                            queue.Clear();
+                        }
+                    }));
                 }
                 else if (queue.Count == 0 || DateTime.Now - started > TimeSpan.FromSeconds(20))
                 {
@@ -154,6 +167,7 @@ namespace OutlookAddIn3.Tests
             {
                 timer.Dispose();
             }
+            if (failures.Count > 0) throw new AggregateException(failures);
             Assert.Empty(queue.Select(step => step.form));
             Assert.Empty(unexpected);
         }

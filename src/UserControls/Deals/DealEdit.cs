@@ -34,6 +34,8 @@ namespace OutlookAddIn3.UserControls.Deals
         private void btnDealContacts_Click(object sender, EventArgs e)
         {
             new ContactList().ShowDialog(this);
+            // ContactList disposes itself, and Mono then leaves its owner disabled.
+            FindForm().Enabled = true;
         }
 
         private void InitializeComponent()
