@@ -75,13 +75,19 @@ namespace OutlookAddIn3.Tests
         /// <summary>Starts the CRM stand-in as its own program, as the README does.</summary>
         public static void StartCrm()
         {
+            crm = Start(Path.Combine("stubs", "CrmService", "bin", "Debug", "net48", "CrmService.exe"), "\"" + crmFile + "\"");
+            AppDomain.CurrentDomain.DomainUnload += (sender, e) => StopCrm();
+        }
+
+        /// <summary>Starts a stand-in program of this checkout and waits for its first line.</summary>
+        public static System.Diagnostics.Process Start(string program, string arguments)
+        {
             string folder = Path.GetDirectoryName(new Uri(typeof(World).Assembly.CodeBase).LocalPath);
             while (!Directory.Exists(Path.Combine(folder, "stubs"))) folder = Path.GetDirectoryName(folder);
-            string exe = Path.Combine(folder, "stubs", "CrmService", "bin", "Debug", "net48", "CrmService.exe");
-            var start = new System.Diagnostics.ProcessStartInfo("mono", "\"" + exe + "\" \"" + crmFile + "\"") { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true };
-            crm = System.Diagnostics.Process.Start(start);
-            crm.StandardOutput.ReadLine();
-            AppDomain.CurrentDomain.DomainUnload += (sender, e) => StopCrm();
+            var start = new System.Diagnostics.ProcessStartInfo("mono", "\"" + Path.Combine(folder, program) + "\" " + arguments) { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true };
+            var process = System.Diagnostics.Process.Start(start);
+            process.StandardOutput.ReadLine();
+            return process;
         }
 
         public static ContactItem AddContact(string first, string last, string company, string email, string city = "Pune", string country = "India", string categories = "Teldatro")
