@@ -4,6 +4,8 @@
 set -euo pipefail
 cd "$(dirname "$0")"
 export MONO_IOMAP=all
+# The update check downloads into the user's Downloads folder, which a Windows profile always has.
+mkdir -p "$HOME/Downloads"
 store="${CRM_STORE:-$PWD/crm-store.xml}"
 mono stubs/CrmService/bin/Debug/net48/CrmService.exe "$store" &
 crm=$!

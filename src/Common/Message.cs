@@ -5,7 +5,7 @@ namespace OutlookAddIn3.Common
     /// </summary>
     public class Message
     {
-        public const string Registerwindowcaption = "Register your company for a Teldatro CRM Online account";
+        public const string Registerwindowcaption = "Register for Teldatro CRM Online";
         public const string Registersuccess = "Your account has been registered successfully.";
         public const string Registerfail = "Registration failed. Please try again later.";
     }

@@ -76,7 +76,7 @@ namespace OutlookAddIn3.Tests
         public static void StartCrm()
         {
             crm = Start(Path.Combine("stubs", "CrmService", "bin", "Debug", "net48", "CrmService.exe"), "\"" + crmFile + "\"");
-            AppDomain.CurrentDomain.DomainUnload += (sender, e) => StopCrm();
+            AppDomain.CurrentDomain.DomainUnload += (sender, e) => { StopCrm(); File.Delete(crmFile); };
         }
 
         /// <summary>Starts a stand-in program of this checkout and waits for its first line.</summary>
