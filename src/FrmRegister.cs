@@ -113,10 +113,11 @@ namespace OutlookAddIn3
                 {
                     MessageBox.Show("All fields are mandatory", "Mandatory fields");
                 }
+                return;
             }
-            // This is reached after any mandatory-field message, after a failed create and after a
-            // success. The early returns for an invalid email or a failed name check leave Submit
-            // enabled.
+            // This is reached after a failed create and after a success. The mandatory-field
+            // messages and the early returns for an invalid email or a failed name check leave
+            // Submit enabled.
             BtnSubmit.Enabled = false;
         }
 

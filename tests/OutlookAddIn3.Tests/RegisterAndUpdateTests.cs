@@ -41,6 +41,25 @@ namespace OutlookAddIn3.Tests
             Assert.Equal("All fields are mandatory", Register("", 1, true));
             Assert.Equal("Not a valid Email address", Register("Acme", 1, true, "not-an-address"));
             Assert.Empty(World.Crm.RegisteredAccounts);
+
+            // After a mandatory-field message the user mends the same form and submits it again.
+            var shown = new List<string>();
+            Ui.Run(() => Application.Run(new FrmRegister()),
+                ("FrmRegister", form =>
+                {
+                    Ui.Find<TextBox>(form, "txtCompanyName").Text = "Acme";
+                    Ui.Find<ComboBox>(form, "cbCountrySeed").SelectedIndex = 1;
+                    Ui.Click(form, "BtnSubmit");
+                }),
+                ("MessageBoxForm", Ui.Answer("OK", shown)),
+                ("FrmRegister", form =>
+                {
+                    Ui.Find<CheckBox>(form, "chkBoxTerms").Checked = true;
+                    Ui.Click(form, "BtnSubmit");
+                }),
+                ("MessageBoxForm", Ui.Answer("OK", shown)));
+            Assert.Equal(new[] { "Please agree to the terms and privacy policy.", Common.Message.Registersuccess }, shown);
+            Assert.Equal("Acme", World.Crm.RegisteredAccounts.Single().ShortAccountName);
         }
 
         [Fact]
