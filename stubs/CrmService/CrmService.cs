@@ -278,10 +278,10 @@ namespace CrmService
             return count;
         }
 
-        int Set(string contactIds, Action<CrmContact> change)
+        int Set(IEnumerable<long> contactIds, Action<CrmContact> change)
         {
             int count = 0;
-            foreach (var contact in Ids(contactIds).Select(Find).Where(c => c != null))
+            foreach (var contact in contactIds.Select(Find).Where(c => c != null))
             {
                 change(contact);
                 count++;
@@ -290,16 +290,15 @@ namespace CrmService
             return count;
         }
 
-        public int SynUpdateContactStatus(string contactIds, Credential LoggedCredential) { return Set(contactIds, c => c.State = "Synced"); }
+        public int SynUpdateContactStatus(string contactIds, Credential LoggedCredential) { return Set(Ids(contactIds), c => c.State = "Synced"); }
 
-        public int DeletecontactsinTeldatro(string contactIds, Credential LoggedCredential) { return Set(contactIds, c => { c.State = "Removed"; c.OutLookId = null; }); }
+        public int DeletecontactsinTeldatro(string contactIds, Credential LoggedCredential) { return Set(Ids(contactIds), c => { c.State = "Removed"; c.OutLookId = null; }); }
 
-        public int DeletecontactLoginTeldatro(string contactIds, Credential LoggedCredential) { return Set(contactIds, c => c.OutLookId = null); }
+        public int DeletecontactLoginTeldatro(string contactIds, Credential LoggedCredential) { return Set(Ids(contactIds), c => c.OutLookId = null); }
 
         public int RecoverContactInTeldatro(Contact[] Recovercontactlist, Credential LoggedCredential)
         {
-            var ids = Recovercontactlist.Where(c => c != null && c.Id > 0).Select(c => c.Id.ToString());
-            return Set(string.Join(",", ids), c => { if (c.State == "Deleted") c.State = "Synced"; });
+            return Set(Recovercontactlist.Where(c => c != null && c.Id > 0).Select(c => c.Id), c => { if (c.State == "Deleted") c.State = "Synced"; });
         }
 
         public void LogSynDate(string EntityName, Credential LoggedCredential, string syndatetimeofclientcomputer)
