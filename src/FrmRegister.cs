@@ -9,6 +9,8 @@ namespace OutlookAddIn3
 {
     public partial class FrmRegister : Form
     {
+        private const string EmailPattern = @"^([0-9a-zA-Z]([-\.\w]*[0-9a-zA-Z])*@([0-9a-zA-Z][-\w]*[0-9a-zA-Z]\.)+[a-zA-Z]{2,9})$";
+
         public FrmRegister()
         {
             InitializeComponent();
@@ -18,7 +20,7 @@ namespace OutlookAddIn3
         {
             string strRegex = null;
 
-            strRegex = @"^([0-9a-zA-Z]([-\.\w]*[0-9a-zA-Z])*@([0-9a-zA-Z][-\w]*[0-9a-zA-Z]\.)+[a-zA-Z]{2,9})$";
+            strRegex = EmailPattern;
 
             // Index 0 is the placeholder row added in LoadDropDowns, so it counts as no country.
             // Whitespace-only text passes these checks.
@@ -56,8 +58,9 @@ namespace OutlookAddIn3
                     catch (Exception ex)
                     {
                         ExceptionLog.LogException(ex.StackTrace);
-                        // This leaves without a message and skips the disabling of Submit at the
-                        // end, so the user can submit again.
+                        MessageBox.Show(Common.Message.Registerfail);
+                        // This skips the disabling of Submit at the end, so the user can submit
+                        // again.
                         return;
                     }
 
@@ -90,6 +93,7 @@ namespace OutlookAddIn3
                 {
                     ExceptionLog.LogException(ex.StackTrace);
                     MessageBox.Show(Common.Message.Registerfail);
+                    return;
                 }
 
                 if (isRegisteredNow)
@@ -115,9 +119,8 @@ namespace OutlookAddIn3
                 }
                 return;
             }
-            // This is reached after a failed create and after a success. The mandatory-field
-            // messages and the early returns for an invalid email or a failed name check leave
-            // Submit enabled.
+            // This is reached after a success. The mandatory-field messages, a failed create and
+            // the early returns for an invalid email or a failed name check leave Submit enabled.
             BtnSubmit.Enabled = false;
         }
 
@@ -169,7 +172,9 @@ namespace OutlookAddIn3
 
             txtYourName.Text = outlookApplication.Session.CurrentUser.Name;
 
-            if (!string.IsNullOrEmpty(outlookApplication.Session.CurrentUser.Address))
+            // A directory address, such as an Exchange mailbox's, is no e-mail address: the box
+            // then stays open for the user to type one.
+            if (!string.IsNullOrEmpty(outlookApplication.Session.CurrentUser.Address) && Regex.IsMatch(outlookApplication.Session.CurrentUser.Address, EmailPattern))
             {
                 txtEmailAddress.Text = outlookApplication.Session.CurrentUser.Address;
                 txtEmailAddress.Enabled = false;
@@ -200,6 +205,7 @@ namespace OutlookAddIn3
             {
                 // On failure the list stays empty and Submit always reports a missing country.
                 ExceptionLog.LogException(ex.StackTrace);
+                MessageBox.Show(Common.Message.Registerfail);
             }
         }
 

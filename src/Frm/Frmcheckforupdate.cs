@@ -90,6 +90,12 @@ namespace OutlookAddIn3.Frm
 
         private void client_DownloadFileCompleted(object sender, AsyncCompletedEventArgs e)
         {
+            // A failed download leaves no installer, or only part of one, so nothing is started.
+            if (e.Error != null)
+            {
+                label1.Text = "[" + outlookAddinSetting.InstallerFileName + "] Download failed: " + e.Error.Message;
+                return;
+            }
             System.Diagnostics.Process.Start(GetInstallerPath(outlookAddinSetting.InstallerFileName));
             Close();
         }

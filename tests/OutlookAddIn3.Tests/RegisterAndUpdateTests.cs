@@ -95,6 +95,31 @@ namespace OutlookAddIn3.Tests
                 }),
                 ("MessageBoxForm", Ui.Answer("OK")));
             Assert.Equal("Acme1", World.Crm.RegisteredAccounts.Last().ShortAccountName);
+
+            // A mailbox known by its directory address: the user types the e-mail address.
+            var user = World.AddIn.Application.Session.CurrentUser;
+            string address = user.Address;
+            user.Address = "/o=Example/ou=Exchange Administrative Group/cn=Recipients/cn=outlook.user";
+            try
+            {
+                Ui.Run(() => Application.Run(new FrmRegister()),
+                    ("FrmRegister", form =>
+                    {
+                        Assert.True(Ui.Find<TextBox>(form, "txtEmailAddress").Enabled);
+                        Ui.Find<TextBox>(form, "txtEmailAddress").Text = "outlook.user@example.com";
+                        Ui.Find<TextBox>(form, "txtCompanyName").Text = "Initech";
+                        Ui.Find<ComboBox>(form, "cbCountrySeed").SelectedIndex = 1;
+                        Ui.Find<CheckBox>(form, "chkBoxTerms").Checked = true;
+                        Ui.Click(form, "BtnSubmit");
+                    }),
+                    ("MessageBoxForm", Ui.Answer("OK", shown)));
+            }
+            finally
+            {
+                user.Address = address;
+            }
+            Assert.Equal(Common.Message.Registersuccess, shown.Last());
+            Assert.Equal("outlook.user@example.com", World.Crm.RegisteredAccounts.Single(a => a.ShortAccountName == "Initech").AdminEmailAddress);
         }
 
         [Fact]
@@ -120,6 +145,16 @@ namespace OutlookAddIn3.Tests
 
             Ui.Run(() => Application.Run(new Frmcheckforupdate()), ("MessageBoxForm", Ui.Answer("Yes")));
             Assert.True(File.Exists(downloaded));
+
+            // An installer missing on the server is reported, and nothing is started.
+            World.EditCrm(store => store.AddinSetting.InstallerFileName = "Missing.exe");
+            Ui.Run(() => Application.Run(new Frmcheckforupdate()), ("MessageBoxForm", Ui.Answer("Yes")), ("Frmcheckforupdate", form =>
+            {
+                var label = Ui.Find<Label>(form, "label1");
+                for (int i = 0; i < 100 && label.Text.EndsWith("Downloading...."); i++) { Application.DoEvents(); System.Threading.Thread.Sleep(100); }
+                Assert.StartsWith("[Missing.exe] Download failed", label.Text);
+                form.Close();
+            }));
         }
     }
 }
