@@ -20,7 +20,7 @@ namespace OutlookAddIn3
 
         /// <summary>
         /// Static, so the chosen direction outlives this form instance. The flags are cleared only
-        /// by a save that had a direction chosen.
+        /// by a save that succeeded.
         /// </summary>
         public static bool outlookDealSwap=false;
         public static bool cloudDealSwap = false;
@@ -41,7 +41,7 @@ namespace OutlookAddIn3
                         // fields copied below are sent. They come from the stored local row, not
                         // from the form controls, so the >> copy only changes what is shown.
                         // DealId comes from cloudDeal, so cloudDeal must be loaded; if it is null,
-                        // the exception is caught and logged, and the form stays open.
+                        // the exception is caught, logged and shown, and the form stays open.
                         ServiceReference1.DealDetail objDeal = new ServiceReference1.DealDetail();
                         objDeal.DealId = cloudDeal.DealId;
 
@@ -107,6 +107,7 @@ namespace OutlookAddIn3
                     catch (Exception ex)
                     {
                         ExceptionLog.LogException(ex.StackTrace);
+                        MessageBox.Show("Error:" + ex.Message);
                     }
                 }
             }
@@ -140,12 +141,13 @@ namespace OutlookAddIn3
                         catch (Exception ex)
                         {
                             ExceptionLog.LogException(ex.StackTrace);
+                            MessageBox.Show("Error:" + ex.Message);
                         }
                     }
                 }
             }
             // msg is set only when a branch finished without an exception, so a failed save leaves
-            // the form open for another try.
+            // the form open, with its direction, for another try.
             if (msg != string.Empty)
             {
                 this.Dispose();
@@ -156,7 +158,7 @@ namespace OutlookAddIn3
             {
                 MessageBox.Show("Please click >> or << to update changes accordingly.");    
             }
-            else { outlookDealSwap = false; cloudDealSwap = false; DealSync.frmSynchedDealUpdate.LoadGrids(); }
+            else if (msg != string.Empty) { outlookDealSwap = false; cloudDealSwap = false; DealSync.frmSynchedDealUpdate.LoadGrids(); }
         }
 
         void BtnCancel_Click(object sender, EventArgs e)
@@ -297,6 +299,7 @@ namespace OutlookAddIn3
                     dTPCloudForcastDate.Text = cloudDeal.ForecastDate.ToShortDateString();
                     cbCloudChance.SelectedIndex = Convert.ToInt32(cloudDeal.ChanceId);
                     cbCloudBudgetStage.SelectedIndex = Convert.ToInt32(cloudDeal.BudgetStageId);
+                    cbCloudLearning.SelectedIndex = Convert.ToInt32(cloudDeal.LearningId);
                     cbCloudDealStatus.SelectedIndex = Convert.ToInt32(cloudDeal.DealStatus) - 1;
                     if (System.DateTime.Compare(cloudDeal.LastModificationDate, cloudDeal.LastSynchedDate) > 0)
                     {
@@ -307,7 +310,10 @@ namespace OutlookAddIn3
             }
             catch (Exception ex)
             {
+                // A half-loaded screen would save or copy what it does not show, so it closes.
                 ExceptionLog.LogException(ex.StackTrace);
+                MessageBox.Show("Error:" + ex.Message);
+                Close();
             }
         }
 

@@ -133,7 +133,7 @@ namespace OutlookAddIn3.Classes
         {
 
             long productDetailId = ValidateProduct(productName);
-            if (productDetailId > 0)
+            if (productDetailId > 0 && productDetailId != productId)
             {
                 return productDetailId;
             }

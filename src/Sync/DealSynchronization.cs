@@ -11,8 +11,8 @@ namespace OutlookAddIn3.Sync
 
         /// <summary>
         /// Process-wide caches shared by all sync calls. GetUnSynchronizedDeals refreshes
-        /// allCloudDeals and dealMappersArray. Until one of these is filled, GetFilteredDeals and
-        /// ValidateDeal dereference null.
+        /// allCloudDeals and dealMappersArray and drops allDealContacts. Until one of these is
+        /// filled, GetFilteredDeals and ValidateDeal dereference null.
         /// </summary>
         public static ServiceReference1.DealDetail[] allCloudDeals = null;
         public static ServiceReference1.DealMapper[] dealMappersArray = null;
@@ -279,8 +279,10 @@ namespace OutlookAddIn3.Sync
         public static List<ServiceReference1.DealDetail> GetUnSynchronizedDeals()
         {
             // The deals and mappers are refetched here, which also refreshes the caches that other
-            // methods read.
+            // methods read. The deal contacts are fetched again on their next use, so deals made
+            // since the last fetch come with their contacts.
             allCloudDeals = Service.GetAllCloudDeals(Credentials.LoggedCredential, 1);
+            allDealContacts = null;
             ServiceReference1.DealDetail[] cloudDeals = allCloudDeals;
             dealMappersArray = Service.GetDealMappers(Credentials.LoggedCredential);
 

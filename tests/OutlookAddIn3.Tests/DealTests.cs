@@ -73,6 +73,16 @@ namespace OutlookAddIn3.Tests
             Assert.Equal(0, DealSynchronization.GetCloudDealId(999));
             Assert.Equal(cloudAcme, DealSynchronization.ValidateDeal(annId).DealId);
             Assert.Equal(0, DealSynchronization.ValidateDeal("CARL").DealId);
+
+            // A cloud deal made after the first sync comes with its contacts.
+            World.EditCrm(store =>
+            {
+                store.Deals.Add(new ServiceReference1.DealDetail { DealId = 20, AccountId = 4, AccountName = "Beta", DealStatus = ServiceReference1.DealStatus.Open, ForecastDate = new DateTime(2027, 4, 1) });
+                store.DealContacts.Add(new ServiceReference1.DealContact { DealId = 20, OutLookContactId = "DORA" });
+            });
+            SyncDeals(1, 0);
+            long later = World.Crm.DealMappers.Single(m => m.CloudDealId == 20).OutLookDealId;
+            Assert.Equal("DORA", DealBL.GetDealContactByDealId(later).Rows[0]["OutlookContactId"]);
         }
 
         static void Compare(Form form, long cloudDealId)
@@ -114,18 +124,28 @@ namespace OutlookAddIn3.Tests
                 {
                     Assert.Equal(6000, World.Crm.Deals.Single(d => d.DealId == cloudAcme).BudgetValue);
                     Assert.Contains("6000", Ui.Find<DataGridView>(form, "gridSynchedDeals").Rows.Cast<DataGridViewRow>().Select(r => r.Cells["CloudBudgetValue"].Value.ToString()));
-                    World.EditCrm(store => store.Deals.Single(d => d.DealId == cloudAcme).BudgetValue = 7500);
+                    World.EditCrm(store => { var deal = store.Deals.Single(d => d.DealId == cloudAcme); deal.BudgetValue = 7500; deal.LearningId = 2; });
                     ((FrmSynchedDealUpdate)form).LoadGrids();
                     Compare(form, cloudAcme);
                 }),
                 ("DealMatch", form =>
                 {
+                    Assert.Equal("Features", Ui.Find<ComboBox>(form, "cbCloudLearning").Text);
                     Ui.Click(form, "btnGotoPersonal");
                     Ui.Click(form, "btnSave");
                 }),
+                ("FrmSynchedDealUpdate", form =>
+                {
+                    // An online deal that the screen cannot show is reported, and the screen closes.
+                    World.EditCrm(store => store.Deals.Single(d => d.DealId == cloudAcme).SolutionRatingId = 9);
+                    ((FrmSynchedDealUpdate)form).LoadGrids();
+                    Compare(form, cloudAcme);
+                }),
+                ("MessageBoxForm", Ui.Answer("OK", shown)),
                 ("FrmSynchedDealUpdate", form => form.Close()));
 
-            Assert.Equal("Please click >> or << to update changes accordingly.", shown.Single());
+            Assert.Equal("Please click >> or << to update changes accordingly.", shown[0]);
+            Assert.StartsWith("Error:", shown[1]);
             Assert.Equal(7500.0, Convert.ToDouble(DealBL.GetDealByDealId(acme).Rows[0]["BudgetValue"]));
         }
 

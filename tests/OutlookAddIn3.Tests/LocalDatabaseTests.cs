@@ -58,6 +58,8 @@ namespace OutlookAddIn3.Tests
             Assert.Equal(router, Product.UpdateProduct("Router", cable, 6m));
             Assert.Equal(1, Product.UpdateProduct("Patch cable", cable, 6m));
             Assert.Equal(cable, Product.ValidateProduct("Patch cable"));
+            Assert.Equal(1, Product.UpdateProduct("Patch cable", cable, 7m));
+            Assert.Equal(7m, Convert.ToDecimal(World.Sql("select PricePerUnit from Products where ProductId = " + cable).Rows[0][0]));
             Assert.Equal(1, Product.UpdateProductCategory("Network", category));
             Assert.Equal("Network", Product.GetAllProducts().Rows[0]["ProductCategoryName"]);
             Assert.Equal(new[] { "Select Product", "Router", "Patch cable" }, Product.GetProductList().Rows.Cast<DataRow>().Select(r => r["ProductName"].ToString()));
