@@ -111,7 +111,9 @@ namespace OutlookAddIn3
             }
             catch (Exception ex)
             {
-                ExceptionLog.LogException(ex.StackTrace);
+                ExceptionLog.LogException(ex.Message + Environment.NewLine + ex.StackTrace);
+                lblMsg.Text = ex.Message;
+                lblMsg.ForeColor = Color.Red;
             }
 
         }
@@ -131,7 +133,7 @@ namespace OutlookAddIn3
                     {
 
                         // count keeps only the last call's result, and that result decides the
-                        // success message. A failing row is logged and the rest still run.
+                        // success message. A failing row is logged and shown, and the rest still run.
                         count = DealBL.CreateDealContact(dealId, row.Cells["EntryID"].Value.ToString());
                         selectedRows.Add(row);
                     }
@@ -139,7 +141,7 @@ namespace OutlookAddIn3
                 catch (Exception ex)
                 {
                     ExceptionLog.LogException(ex.StackTrace);
-
+                    MessageBox.Show("Error:" + ex.Message, "Contacts for Deal");
                 }
 
             }

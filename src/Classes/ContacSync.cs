@@ -65,6 +65,7 @@ namespace OutlookAddIn3.Classes
             // cleared or any server write happens.
             if (FrmvalidateContact.Cancalsyn == true)
             {
+                serviceProxy.Close();
                 return;
             }
             OutlookAddIn3.Common.ExceptionLog.LogException("\n Trace: Record validate end:" + DateTime.Now.ToString());
@@ -109,10 +110,11 @@ namespace OutlookAddIn3.Classes
                     delete.DeletedinOutlooklist = filterlist1;
                     delete.ShowDialog();
                 }
-                // Returning from here is outside the try block, so the proxy is not closed by the
-                // finally clause below.
+                // Returning from here is outside the try block, so the proxy is closed here and not
+                // by the finally clause below.
                 if (delete.CancelSyn == 1)
                     {
+                        serviceProxy.Close();
                         return;
                     }
                
@@ -216,10 +218,10 @@ namespace OutlookAddIn3.Classes
                         }
                         tobeinsertinfromsaleswhlist = MapListToArray(deletedsaleswhalist);
 
-                        // Contacts deleted in the CRM are added to the local insert list and sent
-                        // to the recover call. The count returned by that call adds to the "added"
-                        // total reported later.
-                        List<Contact> deletedoutlooklist = MapArrayToList(InsertList_ForOutlook);
+                        // Contacts deleted in the CRM are sent to the recover call; the local insert
+                        // list goes to the insert step below only. The count returned by that call
+                        // adds to the "added" total reported later.
+                        List<Contact> deletedoutlooklist = new List<Contact>();
                         foreach (var cn in delete.DeletedinTeldatrolist)
                         {
                             deletedoutlooklist.Add(cn);
@@ -595,15 +597,16 @@ namespace OutlookAddIn3.Classes
             OUT = temp2.ToList();
             try
             {
-                // One record per common e-mail is removed from each list. If any lookup fails, the
-                // catch leaves both ref arrays as they were passed in.
+                // One record per common e-mail is removed from each list, matched with trimmed
+                // addresses as they were found. If any lookup fails, the catch leaves both ref
+                // arrays as they were passed in.
                 foreach (var item in commonlist1)
                 {
 
-                    int findindex = temp2.FindIndex(p => p.Email == item.Email);
+                    int findindex = temp2.FindIndex(p => p.Email != null && p.Email.Trim() == item.Email.Trim());
                     temp2.RemoveAt(findindex);
                     findindex = -1;
-                    findindex = Teldatrolist.FindIndex(p => p.Email == item.Email);
+                    findindex = Teldatrolist.FindIndex(p => p.Email != null && p.Email.Trim() == item.Email.Trim());
                     Teldatrolist.RemoveAt(findindex);
 
                 }
@@ -843,8 +846,9 @@ namespace OutlookAddIn3.Classes
 
                             j++;
                         }
-                        catch
+                        catch (Exception exp)
                         {
+                            ExceptionLog.LogException(exp.Message);
                         }
                     }
                 }
@@ -922,11 +926,11 @@ namespace OutlookAddIn3.Classes
        /// <returns></returns>
         private static bool CheckDifference(Contact item, Contact contact)
         {
-            if (string.IsNullOrEmpty(item.DepartmentName))
+            if (string.IsNullOrEmpty(contact.DepartmentName))
             {
                 contact.DepartmentName = "Unassigned";
             }
-            if (string.IsNullOrEmpty(item.DesignationName))
+            if (string.IsNullOrEmpty(contact.DesignationName))
             {
                 contact.DesignationName = "Unassigned";
             }

@@ -58,9 +58,8 @@ namespace OutlookAddIn3.Common
 
             foreach (Outloop.Category category in categories)
             {
-                // Equals is ordinal and case-sensitive, so a category spelled with other casing
-                // counts as missing and a second one is added.
-                if (category.Name.Equals(CategoryName))
+                // Letter case is ignored, as Outlook does for category names.
+                if (category.Name.Equals(CategoryName, StringComparison.OrdinalIgnoreCase))
                 {
                    IsCatgoryExist  = false;
                    break;
@@ -114,7 +113,15 @@ namespace OutlookAddIn3.Common
 
         public static bool CheckForLanch()
         {
-           System.Reflection.Assembly as1 =  System.Reflection.Assembly.Load("System.Data.SqlServerCe, Version=3.5.1.0, Culture=neutral, PublicKeyToken=89845dcd8080cc91");
+           System.Reflection.Assembly as1;
+            try
+            {
+                as1 = System.Reflection.Assembly.Load("System.Data.SqlServerCe, Version=3.5.1.0, Culture=neutral, PublicKeyToken=89845dcd8080cc91");
+            }
+            catch (System.IO.FileNotFoundException)
+            {
+                return false;
+            }
             if (as1 == null)
             {
                 return false;

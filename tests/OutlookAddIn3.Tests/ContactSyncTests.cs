@@ -41,6 +41,14 @@ namespace OutlookAddIn3.Tests
             Assert.Equal(3, World.OutlookContacts.Count);
             Assert.Contains("0 contacts have been added in your Outlook Contact List.", ContacSync.Results);
             Assert.Contains("0 contacts have been updated in your account in Teldatro CRM Online", ContacSync.Results);
+
+            // An address that differs only by surrounding spaces belongs to the same person.
+            World.AddContact("Eve", "Ng", "Acme", "eve@acme.example");
+            World.AddContact("Fay", "Ng", "Acme", "fay@acme.example");
+            World.EditCrm(store => store.Contacts.Add(World.CrmContact(9, "Eve", "Ng", "Acme", " eve@acme.example ", "New")));
+            Ui.Run(ContacSync.Syncontacts);
+            Assert.Equal(5, World.Crm.Contacts.Count);
+            Assert.Equal(5, World.OutlookContacts.Count);
         }
 
         static void SyncedContacts(params string[] firstNames)
