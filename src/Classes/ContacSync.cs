@@ -547,8 +547,8 @@ namespace OutlookAddIn3.Classes
             List<Contact> temp2 = MapArrayToList(InsertList_ForOutlook);
 
             List<Contact> commonlist1 = new List<Contact>();
-            // The loop walks the shorter list and searches the longer one by e-mail. Only the
-            // branch that searches the first list trims the addresses.
+            // The loop walks the shorter list and searches the longer one by e-mail, with the
+            // addresses trimmed.
             if (Teldatrolist.Count > temp2.Count)
             {
                 int y = temp2.Count;
@@ -581,7 +581,7 @@ namespace OutlookAddIn3.Classes
                 {
                     try
                     {
-                        var findindex = temp2.FindIndex(p => p.Email == temp11[i].Email);
+                        var findindex = temp2.FindIndex(p => p.Email != null && p.Email.Trim() == temp11[i].Email.Trim());
                         if (findindex > -1)
                         {
                             Teldatrolist[i].Id = temp2[findindex].Id;

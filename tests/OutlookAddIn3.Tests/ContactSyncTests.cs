@@ -45,10 +45,22 @@ namespace OutlookAddIn3.Tests
             // An address that differs only by surrounding spaces belongs to the same person.
             World.AddContact("Eve", "Ng", "Acme", "eve@acme.example");
             World.AddContact("Fay", "Ng", "Acme", "fay@acme.example");
-            World.EditCrm(store => store.Contacts.Add(World.CrmContact(9, "Eve", "Ng", "Acme", " eve@acme.example ", "New")));
+            World.EditCrm(store => store.Contacts.Add(World.CrmContact(20, "Eve", "Ng", "Acme", " eve@acme.example ", "New")));
             Ui.Run(ContacSync.Syncontacts);
             Assert.Equal(5, World.Crm.Contacts.Count);
             Assert.Equal(5, World.OutlookContacts.Count);
+
+            // The same when the CRM side has more new contacts than Outlook.
+            World.AddContact("Gil", "Ng", "Acme", "gil@acme.example");
+            World.EditCrm(store =>
+            {
+                store.Contacts.Add(World.CrmContact(21, "Gil", "Ng", "Acme", " gil@acme.example", "New"));
+                store.Contacts.Add(World.CrmContact(22, "Hana", "Ng", "Acme", "hana@acme.example", "New"));
+            });
+            // Eve's two addresses still differ, so the update dialog asks which to keep.
+            Ui.Run(ContacSync.Syncontacts, ("FrmCommonUpdateList", form => Ui.Click(form, "btnUpdate")));
+            Assert.Equal(7, World.Crm.Contacts.Count);
+            Assert.Equal(7, World.OutlookContacts.Count);
         }
 
         static void SyncedContacts(params string[] firstNames)
