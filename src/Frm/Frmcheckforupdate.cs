@@ -34,7 +34,15 @@ namespace OutlookAddIn3.Frm
             crend.ShortAccountName = "<short-account-name>";
             crend.UserEmailID = "user@mail.example";
             crend.Password = "<password>";
-            outlookAddinSetting = Service.GetOutlookAddinSettings(crend);
+            try
+            {
+                outlookAddinSetting = Service.GetOutlookAddinSettings(crend);
+            }
+            catch (Exception ex)
+            {
+                label1.Text = "Update check failed: " + ex.Message;
+                return;
+            }
             if (outlookAddinSetting != null)
             {
                 _updatelocation = outlookAddinSetting.Updatelocation;

@@ -139,6 +139,15 @@ namespace OutlookAddIn3.Tests
                 form.Close();
             }));
 
+            // An unreachable settings service is reported on the form.
+            World.StopCrm();
+            Ui.Run(() => Application.Run(new Frmcheckforupdate()), ("Frmcheckforupdate", form =>
+            {
+                Assert.StartsWith("Update check failed", Ui.Find<Label>(form, "label1").Text);
+                form.Close();
+            }));
+            World.StartCrm();
+
             World.EditCrm(store => store.AddinSetting.Version = "1.0.1.0");
             Ui.Run(() => Application.Run(new Frmcheckforupdate()), ("MessageBoxForm", Ui.Answer("No")));
             Assert.False(File.Exists(downloaded));
