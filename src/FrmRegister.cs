@@ -119,8 +119,9 @@ namespace OutlookAddIn3
                 }
                 return;
             }
-            // This is reached after a success. The mandatory-field messages, a failed create and
-            // the early returns for an invalid email or a failed name check leave Submit enabled.
+            // This is reached after a success, or after a create that returns no id. The
+            // mandatory-field messages, a create that throws and the early returns for an invalid
+            // email or a failed name check leave Submit enabled.
             BtnSubmit.Enabled = false;
         }
 
