@@ -1,123 +1,182 @@
+using OutlookAddIn3.Common;
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Data;
+using System.Drawing;
+using System.Windows.Forms;
+using OutlookAddIn3.UserControls.Deals;
+
 namespace OutlookAddIn3
 {
-    partial class ContactList
+    public partial class ContactList : BaseFrom
     {
-        /// <summary>
-        /// Required designer variable.
-        /// </summary>
-        private System.ComponentModel.IContainer components = null;
-
-        /// <summary>
-        /// Clean up any resources being used.
-        /// </summary>
-        /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
-        protected override void Dispose(bool disposing)
+        public ContactList()
         {
-            if (disposing && (components != null))
+            InitializeComponent();
+
+        }
+        private void ContactList_Load(object sender, EventArgs e)
+        {
+            LoadContactList();
+
+            // Runs after LoadContactList, because the named data columns exist only once the grid
+            // generates them from the bound table.
+            foreach (DataGridViewRow row in gridContactList.Rows)
             {
-                components.Dispose();
+                // Enabled is the form's own property, so while the form is enabled the data cells
+                // are read-only and only the checkbox column is editable.
+                row.Cells["Name"].ReadOnly = Enabled;
+                row.Cells["AccountName"].ReadOnly = Enabled;
+                row.Cells["TelephoneNo"].ReadOnly = Enabled;
+                row.Cells["Mobile"].ReadOnly = Enabled;
+                row.Cells["Email"].ReadOnly = Enabled;
+                row.Cells["JobTitle"].ReadOnly = Enabled;
+                row.Cells["Department"].ReadOnly = Enabled;
             }
-            base.Dispose(disposing);
+
         }
 
-        #region Windows Form Designer generated code
-
-        /// <summary>
-        /// Required method for Designer support - do not modify
-        /// the contents of this method with the code editor.
-        /// </summary>
-        private void InitializeComponent()
+        private void LoadContactList()
         {
-            this.btnCancel = new System.Windows.Forms.Button();
-            this.lblMsg = new System.Windows.Forms.Label();
-            this.btnDealContact = new System.Windows.Forms.Button();
-            this.gridContactList = new System.Windows.Forms.DataGridView();
-            this.Column1 = new System.Windows.Forms.DataGridViewCheckBoxColumn();
-            ((System.ComponentModel.ISupportInitialize)(this.gridContactList)).BeginInit();
-            this.SuspendLayout();
-            // 
-            // btnCancel
-            // 
-            this.btnCancel.BackgroundImage = global::OutlookAddIn3.Properties.Resources.btnCancel;
-            this.btnCancel.Location = new System.Drawing.Point(790, 389);
-            this.btnCancel.Name = "btnCancel";
-            this.btnCancel.Size = new System.Drawing.Size(75, 23);
-            this.btnCancel.TabIndex = 11;
-            this.btnCancel.UseVisualStyleBackColor = true;
-            this.btnCancel.Click += new System.EventHandler(this.btnCancel_Click);
-            // 
-            // lblMsg
-            // 
-            this.lblMsg.AutoSize = true;
-            this.lblMsg.Font = new System.Drawing.Font("Arial Rounded MT Bold", 8.25F);
-            this.lblMsg.Location = new System.Drawing.Point(12, 9);
-            this.lblMsg.Name = "lblMsg";
-            this.lblMsg.Size = new System.Drawing.Size(0, 12);
-            this.lblMsg.TabIndex = 6;
-            // 
-            // btnDealContact
-            // 
-            this.btnDealContact.BackgroundImage = global::OutlookAddIn3.Properties.Resources.btnSubmit;
-            this.btnDealContact.Location = new System.Drawing.Point(689, 389);
-            this.btnDealContact.Name = "btnDealContact";
-            this.btnDealContact.Size = new System.Drawing.Size(75, 23);
-            this.btnDealContact.TabIndex = 5;
-            this.btnDealContact.UseVisualStyleBackColor = true;
-            this.btnDealContact.Click += new System.EventHandler(this.BtnDealContact_Click);
-            // 
-            // gridContactList
-            // 
-            this.gridContactList.AllowUserToAddRows = false;
-            this.gridContactList.AllowUserToDeleteRows = false;
-            this.gridContactList.BackgroundColor = System.Drawing.SystemColors.ButtonHighlight;
-            this.gridContactList.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
-            this.gridContactList.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
-            this.Column1});
-            this.gridContactList.Location = new System.Drawing.Point(12, 33);
-            this.gridContactList.Name = "gridContactList";
-            this.gridContactList.Size = new System.Drawing.Size(853, 339);
-            this.gridContactList.TabIndex = 0;
-            // 
-            // Column1
-            // 
-            this.Column1.HeaderText = "        Select";
-            this.Column1.Name = "Column1";
-            // 
-            // ContactList
-            // 
-            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.BackColor = System.Drawing.SystemColors.Window;
-            this.ClientSize = new System.Drawing.Size(877, 427);
-            this.Controls.Add(this.btnCancel);
-            this.Controls.Add(this.lblMsg);
-            this.Controls.Add(this.btnDealContact);
-            this.Controls.Add(this.gridContactList);
-            this.Name = "ContactList";
-            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
-            this.Text = "ContactList";
-            this.Load += new System.EventHandler(this.ContactList_Load);
-            ((System.ComponentModel.ISupportInitialize)(this.gridContactList)).EndInit();
-            this.ResumeLayout(false);
-            this.PerformLayout();
+            try
+            {
+               
+                DataTable dataTable = OutlookManager.GetOutlookContacts();
+                contactsData = new DataTable();
+                contactsData.Columns.Add("Name");
+                contactsData.Columns.Add("AccountName");
+                contactsData.Columns.Add("TelephoneNo");
+                contactsData.Columns.Add("Mobile");
+                contactsData.Columns.Add("Email");
+                contactsData.Columns.Add("JobTitle");
+                contactsData.Columns.Add("Department");
+                contactsData.Columns.Add("EntryID");
+                string coname = DealEdit.accountName;
+                dealId = DealEdit.dealId;
+                DataRow dr = null;
+                foreach (DataRow row in dataTable.Rows)
+                {
+                    if (row["AccountName"].ToString() == coname)
+                    {
+                        dr = contactsData.NewRow();
+                        dr["Name"] = row["Name"];
+                        dr["AccountName"] = row["AccountName"];
+                        dr["TelephoneNo"] = row["TelephoneNo"];
+                        dr["Mobile"] = row["Mobile"];
+                        dr["Email"] = row["Email"];
+                        dr["JobTitle"] = row["JobTitle"];
+                        dr["Department"] = row["Department"];
+                        dr["EntryID"] = row["EntryID"];
+
+                        contactsData.Rows.Add(dr);
+                    }
+                }
+
+                // Same instance as contactsData, not a copy, so rows removed here also leave
+                // contactsData.
+                DataTable dtdata = contactsData;
+                DataTable dealData = DealBL.GetDealContactByDealId(dealId);
+
+                foreach (DataRow item in dealData.Rows)
+                {
+                    string id = item["OutlookContactId"].ToString();
+
+                    foreach (DataRow val in contactsData.Rows)
+                    {
+                        // Break right after removing, because the collection being enumerated has
+                        // just changed; only the first row with this EntryID is removed.
+                        if (val["EntryID"].ToString() == id)
+                        {
+                            dtdata.Rows.Remove(val);
+                            contactsData = dtdata;
+                            contactsData.AcceptChanges();
+                            break;
+                        }
+                    }
+                }
+
+
+
+                // Bound columns follow the designer checkbox column, so the checkbox stays at cell
+                // index 0. EntryID is hidden but kept for linking.
+                gridContactList.DataSource = dtdata;
+                gridContactList.Columns["EntryID"].Visible = false;
+                // Also true when every contact of the company is already linked to the deal.
+                if (contactsData.Rows.Count == 0)
+                {
+                    lblMsg.Text = "No contact found belonging to current deal company :" + coname;
+                    lblMsg.ForeColor = Color.Red;
+                }
+            }
+            catch (Exception ex)
+            {
+                ExceptionLog.LogException(ex.Message + Environment.NewLine + ex.StackTrace);
+                lblMsg.Text = ex.Message;
+                lblMsg.ForeColor = Color.Red;
+            }
+
+        }
+        private void BtnDealContact_Click(object sender, EventArgs e)
+        {
+            // Commits a pending checkbox edit so the last tick is visible in the cell value.
+            gridContactList.EndEdit();
+            int count = 0;
+            List<DataGridViewRow> selectedRows = new List<DataGridViewRow>();
+            foreach (DataGridViewRow row in gridContactList.Rows)
+            {
+                try
+                {
+
+                    // An untouched checkbox cell holds null, which converts to false.
+                    if (Convert.ToBoolean(row.Cells[0].Value) == true)
+                    {
+
+                        // count keeps only the last call's result, and that result decides the
+                        // success message. A failing row is logged and shown, and the rest still run.
+                        count = DealBL.CreateDealContact(dealId, row.Cells["EntryID"].Value.ToString());
+                        selectedRows.Add(row);
+                    }
+                }
+                catch (Exception ex)
+                {
+                    ExceptionLog.LogException(ex.StackTrace);
+                    MessageBox.Show("Error:" + ex.Message, "Contacts for Deal");
+                }
+
+            }
+            // Rows are removed after the loop, since removing them while enumerating Rows would
+            // break the enumeration.
+            foreach (DataGridViewRow row in selectedRows)
+            {
+                gridContactList.Rows.Remove(row);
+            }
+            if (count > 0)
+            {
+                MessageBox.Show("Contact(s) assigned to deal successfully.", "Contacts for Deal");
+                Dispose();
+            }
 
         }
 
-        #endregion
-        private System.Windows.Forms.DataGridView gridContactList;
-        private System.Windows.Forms.Button btnDealContact;
-        private System.Windows.Forms.Label lblMsg;
-        private System.Windows.Forms.Button btnCancel;
-        private System.Windows.Forms.DataGridViewCheckBoxColumn Column1;
-        /// <summary>
-        /// The filtered contacts shown in the grid; the same table instance is bound as the grid's
-        /// data source.
-        /// </summary>
-        private System.Data.DataTable contactsData;
-        /// <summary>
-        /// Static, so all instances share one value; it is copied from DealEdit.dealId on every
-        /// load and used when linking.
-        /// </summary>
-        public static long dealId;
+        private void btnCancel_Click(object sender, EventArgs e)
+        {
+            Dispose();
+        }
+    }
+    [Serializable]
+    public class ViewContact
+    {
+        public long Id { get; set; }
+        public string OutLookId { get; set; }
+        public string AccountName { get; set; }
+        public string FirstName { get; set; }
+        public string LastName { get; set; }
+        public string Email { get; set; }
+        public string OfficePhone { get; set; }
+        public string MobileNumber { get; set; }
+        public string AddressLine1 { get; set; }
+        public string City { get; set; }
+        public string PostalCode { get; set; }
     }
 }
