@@ -3,9 +3,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.InteropServices;
 using OutlookAddIn3.ServiceReference1;
-using Outloop = Microsoft.Office.Interop.Outlook;
+using Outlook = Microsoft.Office.Interop.Outlook;
 using System.Data;
-using OutlookAddIn3.Common;
 
 namespace OutlookAddIn3.Common
 {
@@ -23,22 +22,22 @@ namespace OutlookAddIn3.Common
         /// </summary>
         public static DataTable contactsData = null;
        
-        public static Outloop.Application app;
+        public static Outlook.Application app;
 
-        public static Outloop.Items contactItems;
+        public static Outlook.Items contactItems;
 
-        public static Outloop.NameSpace ns;
+        public static Outlook.NameSpace ns;
 
         /// <summary>
         /// Gets the outlook manager instanse.
         /// </summary>
         /// <returns></returns>
-        public static Outloop.Application GetOutlookManagerInstanse()
+        public static Outlook.Application GetOutlookManagerInstanse()
         {
             // Created on first use and reused by every later call.
             if (app == null)
             {
-                app = new Outloop.Application();
+                app = new Outlook.Application();
             }
 
             return app;
@@ -50,29 +49,28 @@ namespace OutlookAddIn3.Common
         public static void CreateNewCategoriesIfNotExist()
         {
             string CategoryName = "Teldatro";
-            // True here means the category was not found, so it must be added; the loop clears it
-            // on a match.
-            bool IsCatgoryExist = true;
+            // The loop clears it on a match.
+            bool IsCategoryMissing = true;
 
-            Outloop.Categories categories = GetOutlookManagerInstanse().Session.Categories;
+            Outlook.Categories categories = GetOutlookManagerInstanse().Session.Categories;
 
-            foreach (Outloop.Category category in categories)
+            foreach (Outlook.Category category in categories)
             {
                 // Letter case is ignored, as Outlook does for category names.
                 if (category.Name.Equals(CategoryName, StringComparison.OrdinalIgnoreCase))
                 {
-                   IsCatgoryExist  = false;
+                   IsCategoryMissing  = false;
                    break;
                 }
             }
 
             // This local shadows the static field of the same name but holds the same cached
             // namespace.
-            Outloop.NameSpace ns = GetNamespaceForMAPI();
-            if (IsCatgoryExist)
+            Outlook.NameSpace ns = GetNamespaceForMAPI();
+            if (IsCategoryMissing)
             {
                 // Missing.Value leaves the optional shortcut-key argument at its default.
-                ns.Categories.Add(CategoryName, Outloop.OlCategoryColor.olCategoryColorDarkGreen, System.Reflection.Missing.Value);
+                ns.Categories.Add(CategoryName, Outlook.OlCategoryColor.olCategoryColorDarkGreen, System.Reflection.Missing.Value);
             }
         }
 
@@ -80,12 +78,12 @@ namespace OutlookAddIn3.Common
         /// Gets the namespace for MAPI.
         /// </summary>
         /// <returns></returns>
-        public static Outloop.NameSpace GetNamespaceForMAPI()
+        public static Outlook.NameSpace GetNamespaceForMAPI()
         {
             if (ns == null)
             {
                 // Makes sure app is set before it is used on the next line.
-                OutlookAddIn3.Common.OutlookManager.GetOutlookManagerInstanse();
+                GetOutlookManagerInstanse();
                 ns = app.GetNamespace("MAPI");
             }
 
@@ -96,14 +94,14 @@ namespace OutlookAddIn3.Common
         /// Gets the outlook contact items.
         /// </summary>
         /// <returns></returns>
-        public static Outloop.Items GetOutlookContactItems()
+        public static Outlook.Items GetOutlookContactItems()
         {
             if (contactItems == null)
             {
                 // ActiveExplorer() must return an explorer here; if it returns null, the Session
                 // access throws.
-                Outloop.MAPIFolder oMapiFolder = GetOutlookManagerInstanse().ActiveExplorer().Session
-                    .GetDefaultFolder(Outloop.OlDefaultFolders.olFolderContacts);
+                Outlook.MAPIFolder oMapiFolder = GetOutlookManagerInstanse().ActiveExplorer().Session
+                    .GetDefaultFolder(Outlook.OlDefaultFolders.olFolderContacts);
                 // Fetched once and then reused by every later call.
                 contactItems = oMapiFolder.Items;
             }
@@ -113,16 +111,16 @@ namespace OutlookAddIn3.Common
 
         public static bool CheckForLanch()
         {
-           System.Reflection.Assembly as1;
+           System.Reflection.Assembly assembly;
             try
             {
-                as1 = System.Reflection.Assembly.Load("System.Data.SqlServerCe, Version=3.5.1.0, Culture=neutral, PublicKeyToken=89845dcd8080cc91");
+                assembly = System.Reflection.Assembly.Load("System.Data.SqlServerCe, Version=3.5.1.0, Culture=neutral, PublicKeyToken=89845dcd8080cc91");
             }
             catch (System.IO.FileNotFoundException)
             {
                 return false;
             }
-            if (as1 == null)
+            if (assembly == null)
             {
                 return false;
             }
@@ -213,36 +211,36 @@ namespace OutlookAddIn3.Common
                         outLookContact.LastName = string.Empty;
                     }
 
-                    Address contact = new Address();
-                    contact.AddressLine1 = Convert.ToString(contactRow[0][11]);
+                    Address address = new Address();
+                    address.AddressLine1 = Convert.ToString(contactRow[0][11]);
 
-                    if (contact.AddressLine1 == null)
+                    if (address.AddressLine1 == null)
                     {
-                        contact.AddressLine1 = string.Empty;
+                        address.AddressLine1 = string.Empty;
                     }
 
-                    contact.PostalCode = Convert.ToString(contactRow[0][12]);
+                    address.PostalCode = Convert.ToString(contactRow[0][12]);
 
-                    if (contact.PostalCode == null)
+                    if (address.PostalCode == null)
                     {
-                        contact.PostalCode = string.Empty;
+                        address.PostalCode = string.Empty;
                     }
 
-                    contact.City = Convert.ToString(contactRow[0][13]);
-                    if (contact.City == null)
+                    address.City = Convert.ToString(contactRow[0][13]);
+                    if (address.City == null)
                     {
-                        contact.City = string.Empty;
+                        address.City = string.Empty;
                     }
 
-                    contact.State = Convert.ToString(contactRow[0][14]);
-                    if (contact.State == null)
+                    address.State = Convert.ToString(contactRow[0][14]);
+                    if (address.State == null)
                     {
-                        contact.State = string.Empty;
+                        address.State = string.Empty;
                     }
 
                     // Country has no fallback and keeps whatever the conversion gives.
-                    contact.Country = Convert.ToString(contactRow[0][15]);
-                    outLookContact.MainAddress = contact;
+                    address.Country = Convert.ToString(contactRow[0][15]);
+                    outLookContact.MainAddress = address;
 
                     if (string.IsNullOrEmpty(contactRow[0][17].ToString()))
                     {
@@ -272,10 +270,10 @@ namespace OutlookAddIn3.Common
         public static DataTable GetOutlookContacts()
         {
             // Uses the host add-in's Application, not the cached app field.
-            Outloop.NameSpace outlookNs = Globals.ThisAddIn.Application.GetNamespace("MAPI");
+            Outlook.NameSpace outlookNs = Globals.ThisAddIn.Application.GetNamespace("MAPI");
          
             // A null filter returns every contact item in the default Contacts folder.
-            Outloop.Table table = outlookNs.GetDefaultFolder(Outloop.OlDefaultFolders.olFolderContacts).GetTable(null, Outloop.OlItemType.olContactItem);
+            Outlook.Table table = outlookNs.GetDefaultFolder(Outlook.OlDefaultFolders.olFolderContacts).GetTable(null, Outlook.OlItemType.olContactItem);
             // Default columns are cleared so GetArray column positions match the Add order below;
             // arr[i, n] depends on this exact order.
             table.Columns.RemoveAll();
@@ -399,7 +397,7 @@ namespace OutlookAddIn3.Common
             // This local shadows the static field but refers to the same newly built table.
             DataTable contactsData = GetOutlookContacts();
             Contact outLookContact;
-            Address contact;
+            Address address;
             foreach (DataRow dataRow in contactsData.Rows)
             {
                 try
@@ -508,46 +506,46 @@ namespace OutlookAddIn3.Common
                         }
                     }
 
-                    contact = new Address();
+                    address = new Address();
                     // The street is read with no fallback, unlike the other address fields.
-                    contact.AddressLine1 = dataRow["BusinessAddressStreet"].ToString();
+                    address.AddressLine1 = dataRow["BusinessAddressStreet"].ToString();
                     if (dataRow["BusinessAddressCity"] != null)
                     {
-                        contact.City = dataRow["BusinessAddressCity"].ToString();
-                        if (string.IsNullOrEmpty(contact.City))
+                        address.City = dataRow["BusinessAddressCity"].ToString();
+                        if (string.IsNullOrEmpty(address.City))
                         {
-                            contact.City = string.Empty;
+                            address.City = string.Empty;
                         }
                     }
 
                     if (dataRow["BusinessAddressPostalCode"] != null)
                     {
-                        contact.PostalCode = dataRow["BusinessAddressPostalCode"].ToString();
-                        if (string.IsNullOrEmpty(contact.PostalCode))
+                        address.PostalCode = dataRow["BusinessAddressPostalCode"].ToString();
+                        if (string.IsNullOrEmpty(address.PostalCode))
                         {
-                            contact.PostalCode = string.Empty;
+                            address.PostalCode = string.Empty;
                         }
                     }
 
                     if (dataRow["BusinessAddressState"] != null)
                     {
-                        contact.State = dataRow["BusinessAddressState"].ToString();
-                        if (string.IsNullOrEmpty(contact.State))
+                        address.State = dataRow["BusinessAddressState"].ToString();
+                        if (string.IsNullOrEmpty(address.State))
                         {
-                            contact.State = string.Empty;
+                            address.State = string.Empty;
                         }
                     }
 
                     if (dataRow["BusinessAddressCountry"] != null)
                     {
-                        contact.Country = dataRow["BusinessAddressCountry"].ToString();
-                        if (string.IsNullOrEmpty(contact.Country))
+                        address.Country = dataRow["BusinessAddressCountry"].ToString();
+                        if (string.IsNullOrEmpty(address.Country))
                         {
-                            contact.Country = string.Empty;
+                            address.Country = string.Empty;
                         }
                     }
 
-                    outLookContact.MainAddress = contact;
+                    outLookContact.MainAddress = address;
 
                     if (outLookContact.MainAddress.State == null)
                     {
@@ -583,20 +581,20 @@ namespace OutlookAddIn3.Common
         {
             // Null or empty names give false; otherwise the check is a case-sensitive substring
             // match, so "Teldatro Leads" also passes.
-            bool isSales = false;
+            bool isTeldatro = false;
             if (CategorieName == null)
             {
-                return isSales;
+                return isTeldatro;
             }
             if (!string.IsNullOrEmpty(CategorieName))
             {
                 if (CategorieName.Contains("Teldatro"))
                 {
-                    isSales = true;
+                    isTeldatro = true;
                 }
             }
 
-            return isSales;
+            return isTeldatro;
         }
 
         /// <summary>
