@@ -34,8 +34,7 @@ namespace OutlookAddIn3.Classes
             Contact[] AllsynConatct = serviceProxy.GetAllOutlookSynContacts(Credentials.LoggedCredential, 1);
             OutlookAddIn3.Common.ExceptionLog.LogException("\n Trace:Get all syn contact end :" + DateTime.Now.ToString());
             List<string> doneOutlookcontactid = new List<string>();
-            String[] arrayString = new string[AllsynConatct.Length];
-            arrayString = serviceProxy.GetOutlookcontacts(Credentials.LoggedCredential);
+            String[] arrayString = serviceProxy.GetOutlookcontacts(Credentials.LoggedCredential);
             // The server list can hold null entries. Only non-null ids count as contacts that were
             // already synced.
             for (int i = 0; i < arrayString.Length; i++)
@@ -75,11 +74,11 @@ namespace OutlookAddIn3.Classes
             ResultLogging.Log(DateTime.Now.ToString());
             //Insert and Update List for all sucessfull added contact
             OutlookAddIn3.Common.ExceptionLog.LogException("\n Trace: Get all syn contact process start :" + DateTime.Now.ToString());
-            // Despite its name, this holds every contact currently in Outlook. Nulls are skipped,
+            // Every Teldatro contact currently in Outlook. Nulls are skipped,
             // and any unused slots at the end stay null.
-            Contact[] InsertList_ForTeldatro = contacts.GetAllTeldatroTagContact();
+            Contact[] TeldatroTagContacts = contacts.GetAllTeldatroTagContact();
             List<Contact> synlist = MapArrayToList(AllsynConatct);
-            List<Contact> outlooklist = MapArrayToList(InsertList_ForTeldatro);
+            List<Contact> outlooklist = MapArrayToList(TeldatroTagContacts);
             List<Contact> filterlist1 = new List<Contact>();
             // A contact the server lists as synced whose OutLookId is no longer in Outlook counts
             // as deleted in Outlook. For example, if 10 are synced and 8 are still present, 2 land
@@ -123,10 +122,9 @@ namespace OutlookAddIn3.Classes
 
                 // This must run before the delete handling. It compares the current Outlook
                 // contacts against the synced snapshot taken at the start of the run.
-                Contact[] UpdateList_ForOutlook = contacts.GetUpdateContactList(AllsynConatct);
+                Contact[] UpdateList_ForTeldatro = contacts.GetUpdateContactList(AllsynConatct);
                 List<string> doneTeldatrocontactid = new List<string>();
-                String[] arrayString1 = new string[UpdateList_ForOutlook.Length];
-                arrayString1 = serviceProxy.GetOutlookcontacts(Credentials.LoggedCredential);
+                String[] arrayString1 = serviceProxy.GetOutlookcontacts(Credentials.LoggedCredential);
                 for (int i = 0; i < arrayString1.Length; i++)
                 {
                     if (arrayString1[i] != null)
@@ -137,7 +135,7 @@ namespace OutlookAddIn3.Classes
                 OutlookAddIn3.Common.ExceptionLog.LogException("\n Trace:get InsertList_ForTeldatro from outlook start:" +DateTime.Now.ToString());
                 // These are valid Outlook contacts whose OutLookId the server does not yet know;
                 // they are candidates to create in the CRM.
-                Contact[] InsertList_ForOutlook = contacts.GetTobeInsertContactList(doneTeldatrocontactid);
+                Contact[] InsertList_ForTeldatro = contacts.GetTobeInsertContactList(doneTeldatrocontactid);
                 OutlookAddIn3.Common.ExceptionLog.LogException("\n Trace:get InsertList_ForTeldatro from outlook end:" +DateTime.Now.ToString());
 
                 OutlookAddIn3.Common.ExceptionLog.LogException("\n Trace:Service.SynTeldatrotooutlookfor_InsertList start:" +DateTime.Now.ToString());
@@ -149,7 +147,7 @@ namespace OutlookAddIn3.Classes
                 // the second. Contacts that share an e-mail address on both sides are removed from
                 // both arrays and returned as common. This stops the same person from being
                 // created twice.
-                List<Contact> common = FindRecordWhichisonBothSide(ref InsertList_ForOutlook, ref tobeinsertinfromsaleswhlist, ref SW, ref OUT);
+                List<Contact> common = FindRecordWhichisonBothSide(ref InsertList_ForTeldatro, ref tobeinsertinfromsaleswhlist, ref SW, ref OUT);
                 //Mapping for common status
                 OutlookAddIn3.Common.ExceptionLog.LogException("\n Trace: Start: Mapping Record WhichisonBothSide" + DateTime.Now.ToString());
                 int l = 0;
@@ -221,12 +219,12 @@ namespace OutlookAddIn3.Classes
                         // Contacts deleted in the CRM are sent to the recover call; the local insert
                         // list goes to the insert step below only. The count returned by that call
                         // adds to the "added" total reported later.
-                        List<Contact> deletedoutlooklist = new List<Contact>();
+                        List<Contact> deletedteldatrolist = new List<Contact>();
                         foreach (var cn in delete.DeletedinTeldatrolist)
                         {
-                            deletedoutlooklist.Add(cn);
+                            deletedteldatrolist.Add(cn);
                         }
-                        Contact[] recoverlist = MapListToArray(deletedoutlooklist);
+                        Contact[] recoverlist = MapListToArray(deletedteldatrolist);
 
 
                         // This uses the same batching of 20 with a reused buffer. Only the first x
@@ -313,28 +311,28 @@ namespace OutlookAddIn3.Classes
                 Contact[] outlooksavedlist = serviceProxy.SynTeldatrotooutlookfor_UpdateList(Credentials.LoggedCredential);
                 OutlookAddIn3.Common.ExceptionLog.LogException("\n Trace:Get all outlook update list from server end:" + DateTime.Now.ToString());
 
-                List<Contact> deleteoutlook = new List<Contact>();
-                foreach (var item in UpdateList_ForOutlook)
+                List<Contact> commonupdatelist = new List<Contact>();
+                foreach (var item in UpdateList_ForTeldatro)
                 {
                     foreach (var contact in outlooksavedlist)
                     {
                         if (contact.OutLookId == item.OutLookId && CheckDifference(contact, item))
                         {
-                            deleteoutlook.Add(item);
+                            commonupdatelist.Add(item);
                             break;
                         }
                     }
                 }
-                deleteoutlook.Clear();
+                commonupdatelist.Clear();
                 common.Clear();
 
-                if (UpdateList_ForOutlook.Length > 0)
+                if (UpdateList_ForTeldatro.Length > 0)
                 {
                     {
                         // Each locally changed contact takes the server Id of the synced record
                         // with the same OutLookId. Updates sent to the CRM then address the
                         // existing record instead of an unset Id.
-                        foreach (var item in UpdateList_ForOutlook)
+                        foreach (var item in UpdateList_ForTeldatro)
                         {
                             foreach (var item1 in AllsynConatct)
                             {
@@ -347,13 +345,13 @@ namespace OutlookAddIn3.Classes
                             }
                             
                         }
-                        deleteoutlook.AddRange(UpdateList_ForOutlook);
+                        commonupdatelist.AddRange(UpdateList_ForTeldatro);
                     }
-                    if (deleteoutlook.Count > 0)
+                    if (commonupdatelist.Count > 0)
                     {
                         // This dialog lets the user settle records changed on both sides. It
                         // passes the user's choices back through the form's static lists.
-                        PopulatecommanList(deleteoutlook, outlooklist, synlist);
+                        PopulatecommanList(commonupdatelist, outlooklist, synlist);
                         // Returning here is inside the try block, so the finally clause still
                         // closes the proxy.
                         if (FrmCommonUpdateList.continuesyn == false)
@@ -362,7 +360,7 @@ namespace OutlookAddIn3.Classes
                         }
                         // The user's choices replace both update lists. The static lists are then
                         // cleared so a later run starts from empty.
-                        UpdateList_ForOutlook = MapListToArray(FrmCommonUpdateList.Teldatro);
+                        UpdateList_ForTeldatro = MapListToArray(FrmCommonUpdateList.Teldatro);
                         outlooksavedlist = MapListToArray(FrmCommonUpdateList.Outlook);
                         try
                         {
@@ -409,9 +407,9 @@ namespace OutlookAddIn3.Classes
                 // Outlook-only contacts go to the CRM in batches of 20. Each call returns mappings
                 // for the records it created, and these are used to record their companies in the
                 // local Account table.
-                for (int i = 0; i < InsertList_ForOutlook.Length; i++)
+                for (int i = 0; i < InsertList_ForTeldatro.Length; i++)
                 {
-                    insertrequestObj[l] = InsertList_ForOutlook[i];
+                    insertrequestObj[l] = InsertList_ForTeldatro[i];
                     l++;
                     if (l == 20)
                     {
@@ -450,9 +448,9 @@ namespace OutlookAddIn3.Classes
                 Contact[] requestObj = new Contact[20];
                 // Changed Outlook contacts are pushed to the CRM in batches of 20. The counts the
                 // server returns are added up for the result message.
-                for (int i = 0; i < UpdateList_ForOutlook.Length; i++)
+                for (int i = 0; i < UpdateList_ForTeldatro.Length; i++)
                 {
-                    requestObj[l] = UpdateList_ForOutlook[i];
+                    requestObj[l] = UpdateList_ForTeldatro[i];
                     l++;
                     if (l == 20)
                     {
@@ -541,32 +539,32 @@ namespace OutlookAddIn3.Classes
         /// <returns></returns>
         private static List<Contact> FindRecordWhichisonBothSide(ref Contact[] InsertList_ForTeldatro, ref Contact[] InsertList_ForOutlook, ref List<Contact> SW, ref List<Contact> OUT)
         {
-            // The first parameter receives the Outlook insert list and the second the CRM insert
-            // list, because of the argument order at the call site.
+            // The first parameter receives the Outlook contacts to create in the CRM and the second
+            // the CRM contacts to create in Outlook.
             List<Contact> Teldatrolist = MapArrayToList(InsertList_ForTeldatro);
-            List<Contact> temp2 = MapArrayToList(InsertList_ForOutlook);
+            List<Contact> Outlooklist = MapArrayToList(InsertList_ForOutlook);
 
             List<Contact> commonlist1 = new List<Contact>();
             // The loop walks the shorter list and searches the longer one by e-mail, with the
             // addresses trimmed.
-            if (Teldatrolist.Count > temp2.Count)
+            if (Teldatrolist.Count > Outlooklist.Count)
             {
-                int y = temp2.Count;
+                int y = Outlooklist.Count;
                 for (int i = 0; i < y; i++)
                 {
                     try
                     {
                         // A null e-mail throws inside the lambda. The catch skips that contact, so
                         // it is not treated as common.
-                        var findindex = Teldatrolist.FindIndex(p => p.Email.Trim() == temp2[i].Email.Trim());
+                        var findindex = Teldatrolist.FindIndex(p => p.Email.Trim() == Outlooklist[i].Email.Trim());
                        
                         if (findindex > -1)
                         {
                             // When a match is found, the common record takes the other side's
                             // OutLookId or Id. It then carries the CRM id and the Outlook id
                             // together for the mapping call.
-                            temp2[i].OutLookId = Teldatrolist[findindex].OutLookId;
-                            commonlist1.Add(temp2[i]);
+                            Outlooklist[i].OutLookId = Teldatrolist[findindex].OutLookId;
+                            commonlist1.Add(Outlooklist[i]);
                         }
                     }
                     catch
@@ -575,16 +573,15 @@ namespace OutlookAddIn3.Classes
             }
             else
             {
-                var temp11 = Teldatrolist.ToList();
                 int t = Teldatrolist.Count;
                 for (int i = 0; i < t; i++)
                 {
                     try
                     {
-                        var findindex = temp2.FindIndex(p => p.Email != null && p.Email.Trim() == temp11[i].Email.Trim());
+                        var findindex = Outlooklist.FindIndex(p => p.Email != null && p.Email.Trim() == Teldatrolist[i].Email.Trim());
                         if (findindex > -1)
                         {
-                            Teldatrolist[i].Id = temp2[findindex].Id;
+                            Teldatrolist[i].Id = Outlooklist[findindex].Id;
                             commonlist1.Add(Teldatrolist[i]);
                         }
                     }
@@ -594,7 +591,7 @@ namespace OutlookAddIn3.Classes
             }
             // SW and OUT receive copies of the lists taken before the common records are removed.
             SW = Teldatrolist.ToList();
-            OUT = temp2.ToList();
+            OUT = Outlooklist.ToList();
             try
             {
                 // One record per common e-mail is removed from each list, matched with trimmed
@@ -603,14 +600,13 @@ namespace OutlookAddIn3.Classes
                 foreach (var item in commonlist1)
                 {
 
-                    int findindex = temp2.FindIndex(p => p.Email != null && p.Email.Trim() == item.Email.Trim());
-                    temp2.RemoveAt(findindex);
-                    findindex = -1;
+                    int findindex = Outlooklist.FindIndex(p => p.Email != null && p.Email.Trim() == item.Email.Trim());
+                    Outlooklist.RemoveAt(findindex);
                     findindex = Teldatrolist.FindIndex(p => p.Email != null && p.Email.Trim() == item.Email.Trim());
                     Teldatrolist.RemoveAt(findindex);
 
                 }
-                 InsertList_ForOutlook = MapListToArray(temp2);
+                 InsertList_ForOutlook = MapListToArray(Outlooklist);
                  InsertList_ForTeldatro = MapListToArray(Teldatrolist);
             }
             catch
@@ -624,17 +620,17 @@ namespace OutlookAddIn3.Classes
         public Contact[] GetAllTeldatroTagContact()
         {
             List<Contact> outlooklist = OutlookAddIn3.Common.OutlookManager.GetOutlookContactsList();
-            Contact[] InsertList_ForTeldatro = new Contact[outlooklist.Count];
+            Contact[] TeldatroTagContacts = new Contact[outlooklist.Count];
             int i = 0;
             foreach (var item in outlooklist)
             {
                 if (item != null)
                 {
-                    InsertList_ForTeldatro[i] = item;
+                    TeldatroTagContacts[i] = item;
                     i++;
                 }
             }
-            return InsertList_ForTeldatro;
+            return TeldatroTagContacts;
 
         }
         /// <summary>
@@ -644,7 +640,7 @@ namespace OutlookAddIn3.Classes
         public Contact[] GetTobeInsertContactList(List<string> doneOutlookcontactid)
         {
             List<Contact> outlooklist = OutlookAddIn3.Common.OutlookManager.GetOutlookContactsList();
-            Contact[] InsertList_ForOutlook = new Contact[outlooklist.Count];
+            Contact[] InsertList_ForTeldatro = new Contact[outlooklist.Count];
             int i = 0;
             foreach (var item in outlooklist)
             {
@@ -652,14 +648,14 @@ namespace OutlookAddIn3.Classes
                 {
                     if (OutlookManager.CheckvalidRecord(item))
                     {
-                        InsertList_ForOutlook[i] = item;
+                        InsertList_ForTeldatro[i] = item;
                         i++;
                     }
                 }
             }
             Contact[] arr = new Contact[i];
             int j = 0;
-            foreach (var cn in InsertList_ForOutlook)
+            foreach (var cn in InsertList_ForTeldatro)
             {
                 if (cn != null)
                 {
@@ -676,7 +672,7 @@ namespace OutlookAddIn3.Classes
         public Contact[] GetUpdateContactList(Contact[] AllsynConatct)
         {
             List<Contact> outlooklist = OutlookAddIn3.Common.OutlookManager.GetOutlookContactsList();
-            Contact[] InsertList_ForOutlook = new Contact[outlooklist.Count];
+            Contact[] UpdateList_ForTeldatro = new Contact[outlooklist.Count];
 
             int i = 0;
             bool flag;
@@ -717,7 +713,7 @@ namespace OutlookAddIn3.Classes
 
                         if (flag)
                         {
-                            InsertList_ForOutlook[i] = item;
+                            UpdateList_ForTeldatro[i] = item;
                             i++;
                         }
 
@@ -728,7 +724,7 @@ namespace OutlookAddIn3.Classes
             }
             Contact[] arr = new Contact[i];
             int j = 0;
-            foreach (var cn in InsertList_ForOutlook)
+            foreach (var cn in UpdateList_ForTeldatro)
             {
                 if (cn != null)
                 {
@@ -743,14 +739,14 @@ namespace OutlookAddIn3.Classes
         /// One Outlook contact is created per CRM record and tagged with the "Teldatro" category. A
         /// failed item is logged and skipped, so the output array keeps a null slot for it.
         /// </summary>
-        public ContactLogMapper[] Savetooutlook_InsertList(Contact[] InsertList_ForTeldatro)
+        public ContactLogMapper[] Savetooutlook_InsertList(Contact[] InsertList_ForOutlook)
         {
-            ContactLogMapper[] output = new ContactLogMapper[InsertList_ForTeldatro.Length];
+            ContactLogMapper[] output = new ContactLogMapper[InsertList_ForOutlook.Length];
             try
             {
                 Microsoft.Office.Interop.Outlook.Application appObj = OutlookManager.GetOutlookManagerInstanse();
                 int j = 0;
-                foreach (var item in InsertList_ForTeldatro)
+                foreach (var item in InsertList_ForOutlook)
                 {
                     Microsoft.Office.Interop.Outlook.ContactItem contactItem = (Microsoft.Office.Interop.Outlook.ContactItem)appObj.CreateItem(Microsoft.Office.Interop.Outlook.OlItemType.olContactItem);
 
@@ -912,11 +908,7 @@ namespace OutlookAddIn3.Classes
         /// <returns></returns>
         public static Contact Map_OutlookContactEntity(Microsoft.Office.Interop.Outlook.ContactItem foundContact)
         {
-            // The new Contact is replaced at once by the one looked up from the stored contacts by
-            // EntryID.
-            Contact tempuser=new Contact();
-            tempuser = OutlookManager.GetOutlookContactByEntryId(foundContact.EntryID);
-            return tempuser;
+            return OutlookManager.GetOutlookContactByEntryId(foundContact.EntryID);
         }
        /// <summary>
        /// This method will Check If there is change in object
@@ -1036,19 +1028,19 @@ namespace OutlookAddIn3.Classes
         public static List<Contact> GetInvaildRecord(List<string> doneOutlookcontactid)
         {
             List<Contact> outlooklist = OutlookManager.GetOutlookContactsList();
-            List<Contact> InsertList_ForOutlook = new List<Contact>();
+            List<Contact> invalidrecordlist = new List<Contact>();
             foreach (var item in outlooklist)
             {
                 if (doneOutlookcontactid == null || !doneOutlookcontactid.Contains(item.OutLookId))
                 {
                     if (!OutlookManager.CheckvalidRecord(item))
                     {
-                        InsertList_ForOutlook.Add(item);
+                        invalidrecordlist.Add(item);
                     }
                 }
             }
 
-            return InsertList_ForOutlook;
+            return invalidrecordlist;
             
         }
         /// <summary>
