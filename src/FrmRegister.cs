@@ -18,15 +18,12 @@ namespace OutlookAddIn3
 
         private void BtnSubmit_Click(object sender, EventArgs e)
         {
-            string strRegex = null;
-
-            strRegex = EmailPattern;
 
             // Index 0 is the placeholder row added in LoadDropDowns, so it counts as no country.
             // Whitespace-only text passes these checks.
             if (!string.IsNullOrEmpty(txtCompanyName.Text) && !string.IsNullOrEmpty(txtYourName.Text) && !string.IsNullOrEmpty(txtEmailAddress.Text) && cbCountrySeed.SelectedIndex > 0 && chkBoxTerms.Checked)
             {
-                if (!Regex.IsMatch(txtEmailAddress.Text, strRegex))
+                if (!Regex.IsMatch(txtEmailAddress.Text, EmailPattern))
                 {
                     MessageBox.Show("Not a valid Email address", "Invalid Email Address");
                     return;
@@ -193,7 +190,6 @@ namespace OutlookAddIn3
             {
                 DataTable dtCountrySeed = DealBL.GetCountrySeed();
                 DataRow dtrCountrySeed = dtCountrySeed.NewRow();
-                dtrCountrySeed = dtCountrySeed.NewRow();
                 dtrCountrySeed["Name"] = "<--Select Country-->";
                 // The placeholder row has no CountryId and must stay at index 0 for the Submit
                 // check.

@@ -67,10 +67,9 @@ namespace OutlookAddIn3.Common
                     else
                     {
                         string strSql1 = "select * from  Deals";
-                        DataTable dtTemp = null;
                         SqlCeCommand cmdTemp = new SqlCeCommand();
                         cmdTemp.CommandText = strSql1;
-                        dtTemp = Classes.Dal.RunSqlReturnData(cmdTemp);
+                        DataTable dtTemp = Classes.Dal.RunSqlReturnData(cmdTemp);
                         if (dtTemp != null)
                         {
                             if (!dtTemp.Columns.Contains("LastSynchedOn"))
@@ -109,8 +108,7 @@ namespace OutlookAddIn3.Common
 
         public static void UpdateSeedValues()
         {
-            SqlCeCommand cmdSql = null;
-            cmdSql = new SqlCeCommand();
+            SqlCeCommand cmdSql = new SqlCeCommand();
             cmdSql.CommandText = "Update Seed_QuoteVSBudget Set QuoteVSBudgetValue = 'Too High' where QuoteVSBudgetId = 1";
             Dal.RunSql(cmdSql);
 
@@ -119,8 +117,7 @@ namespace OutlookAddIn3.Common
         }
         private static void UpdateDBVersion1_0_0_0()
         {
-            SqlCeCommand cmdSql = null;
-            cmdSql = new SqlCeCommand();
+            SqlCeCommand cmdSql = new SqlCeCommand();
             cmdSql.CommandText = "Alter table Deals Add LastSynchedOn DateTime null";
             Dal.RunSql(cmdSql);
             string strSql = "Update Setting set [value]='" + "1.0.0.1" + "'  where [key]='" + "DatabaseVersion" + "'";
@@ -196,9 +193,8 @@ namespace OutlookAddIn3.Common
                 //get database schema script
                 string script = Classes.Script.GetSchema();
 
-                string[] scriptArray = new string[500000];
                 string[] Delimeter = { "GO" };
-                scriptArray = script.Split(Delimeter, StringSplitOptions.None);
+                string[] scriptArray = script.Split(Delimeter, StringSplitOptions.None);
 
                 //create objects
                 SqlCeConnection cnn = new SqlCeConnection();
@@ -241,9 +237,8 @@ namespace OutlookAddIn3.Common
                 //get database Alter table script
                 string script = Classes.Script.GetAlterSchemaVersion1_0_0_1();
 
-                string[] scriptArray = new string[500000];
                 string[] Delimeter = { "GO" };
-                scriptArray = script.Split(Delimeter, StringSplitOptions.None);
+                string[] scriptArray = script.Split(Delimeter, StringSplitOptions.None);
 
                 //create objects
                 SqlCeConnection cnn = new SqlCeConnection();
