@@ -183,7 +183,7 @@ namespace OutlookAddIn3.Classes
                 cmd.Parameters.AddWithValue("@ProductCategoryName", productCategoryName);
                 // New categories are always stored active (Status 1), which the lookups and
                 // listings require in order to see them.
-                cmd.Parameters.AddWithValue("@Status", 1);
+                cmd.Parameters.AddWithValue("@Status", (int)EntityStatus.Active);
                 productCategoryId = Dal.RunSqlReturnId(cmd);
             }
 
@@ -210,7 +210,7 @@ namespace OutlookAddIn3.Classes
                 cmd.CommandText = "Insert Into ProductCategory(ProductCategoryId,ProductCategoryName,Status,ProductCategoryDescription)Values(@ProductCategoryId,@ProductCategoryName,@Status,@ProductCategoryDescription)";
                 cmd.Parameters.AddWithValue("@ProductCategoryId", productCategoryId);
                 cmd.Parameters.AddWithValue("@ProductCategoryName", productCategoryName);
-                cmd.Parameters.AddWithValue("@Status", 1);
+                cmd.Parameters.AddWithValue("@Status", (int)EntityStatus.Active);
 
                 // A null or empty description is stored as database NULL.
                 if (string.IsNullOrEmpty(productCategoryDescription))
@@ -282,7 +282,7 @@ namespace OutlookAddIn3.Classes
                 // not block an insert.
                 cmd.CommandText = "Select * from ProductCategory where ProductCategoryName = @ProductCategoryName and Status = @Status";
                 cmd.Parameters.AddWithValue("@ProductCategoryName", productCategoryName);
-                cmd.Parameters.AddWithValue("@Status", 1);
+                cmd.Parameters.AddWithValue("@Status", (int)EntityStatus.Active);
 
                 DataTable dt = Dal.RunSqlReturnData(cmd);
 
@@ -358,7 +358,7 @@ namespace OutlookAddIn3.Classes
                 // The inner join on ProductCategory with Status = 1 drops any product whose
                 // category is missing or inactive.
                 cmd.CommandText = "Select pd.ProductId,pd.ProductName,pc.ProductCategoryName,pd.PricePerUnit from Products pd inner join ProductCategory pc on pc.ProductCategoryId = pd.ProductCategoryId  where pc.Status = @Status";
-                cmd.Parameters.AddWithValue("@Status", 1);
+                cmd.Parameters.AddWithValue("@Status", (int)EntityStatus.Active);
 
                 dt = Dal.RunSqlReturnData(cmd);
             }
@@ -382,7 +382,7 @@ namespace OutlookAddIn3.Classes
 
                 SqlCeCommand cmd = new SqlCeCommand();
                 cmd.CommandText = "Select * from ProductCategory where Status = @Status";
-                cmd.Parameters.AddWithValue("@Status", 1);
+                cmd.Parameters.AddWithValue("@Status", (int)EntityStatus.Active);
 
                 dt = Dal.RunSqlReturnData(cmd);
             }

@@ -262,7 +262,7 @@ namespace OutlookAddIn3.Classes
                 parameter.Parameters.AddWithValue("@TargetDate", targetDate);
                 parameter.Parameters.AddWithValue("@ContactId", contactEntryId);
                 parameter.Parameters.AddWithValue("@TaskTypeId", taskTypeId);
-                parameter.Parameters.AddWithValue("@Status", 1);
+                parameter.Parameters.AddWithValue("@Status", (int)ServiceReference1.TaskStatus.Open);
                 id = Dal.RunSqlReturnId(parameter);
             }
             catch (Exception exception)
@@ -538,7 +538,7 @@ namespace OutlookAddIn3.Classes
                 parameter.Parameters.AddWithValue("@TargetDate", targetDate);
                 parameter.Parameters.AddWithValue("@ContactId", contactEntryId);
                 parameter.Parameters.AddWithValue("@TaskTypeId", taskTypeId);
-                parameter.Parameters.AddWithValue("@Status", 1);
+                parameter.Parameters.AddWithValue("@Status", (int)ServiceReference1.TaskStatus.Open);
                 parameter.Parameters.AddWithValue("@CloudTaskId", cloudTaskId);
                 id = Dal.RunSqlReturnId(parameter);
             }
