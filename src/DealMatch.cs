@@ -86,9 +86,9 @@ namespace OutlookAddIn3
                         objDeal.LastSynchedDate = DateTime.Now;
                         objDeal.LastModifiedById = Credentials.LoggedCredential.UserId;
 
-                        var wdList = new System.Collections.Generic.List<ServiceReference1.DealDetail>();
-                        wdList.Add(objDeal);
-                        DealSynchronization.Service.UpdateDeals(Classes.DealSync.MapDealListToArray(wdList), 1, Classes.Credentials.LoggedCredential);
+                        var dealList = new System.Collections.Generic.List<ServiceReference1.DealDetail>();
+                        dealList.Add(objDeal);
+                        DealSynchronization.Service.UpdateDeals(Classes.DealSync.MapDealListToArray(dealList), 1, Classes.Credentials.LoggedCredential);
 
                         // The local deal is marked synchronised only after UpdateDeals returns. If
                         // the call throws, control jumps to the catch and the status is left
@@ -295,11 +295,11 @@ namespace OutlookAddIn3
                     txtCloudAccountName.Text = cloudDeal.AccountName;
                     txtCloudDealValue.Text = cloudDeal.BudgetValue.ToString();
                     txtCloudBudgetValue.Text = cloudDeal.BudgetValue.ToString();
-                    cbCloudSolutionRating.SelectedIndex = Convert.ToInt32(cloudDeal.SolutionRatingId);
+                    cbCloudSolutionRating.SelectedIndex = cloudDeal.SolutionRatingId;
                     dTPCloudForcastDate.Text = cloudDeal.ForecastDate.ToShortDateString();
-                    cbCloudChance.SelectedIndex = Convert.ToInt32(cloudDeal.ChanceId);
-                    cbCloudBudgetStage.SelectedIndex = Convert.ToInt32(cloudDeal.BudgetStageId);
-                    cbCloudLearning.SelectedIndex = Convert.ToInt32(cloudDeal.LearningId);
+                    cbCloudChance.SelectedIndex = cloudDeal.ChanceId;
+                    cbCloudBudgetStage.SelectedIndex = cloudDeal.BudgetStageId;
+                    cbCloudLearning.SelectedIndex = cloudDeal.LearningId;
                     cbCloudDealStatus.SelectedIndex = Convert.ToInt32(cloudDeal.DealStatus) - 1;
                     if (System.DateTime.Compare(cloudDeal.LastModificationDate, cloudDeal.LastSynchedDate) > 0)
                     {

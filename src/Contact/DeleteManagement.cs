@@ -103,10 +103,10 @@ namespace OutlookAddIn3.Contact
                   
                         // A checkbox never touched still holds the true set on load. Any other
                         // value is read through Convert.ToBoolean.
-                        bool a = Convert.ToBoolean(row.Cells["IsSendEmailEnabled"].Value);
+                        bool isChecked = Convert.ToBoolean(row.Cells["IsSendEmailEnabled"].Value);
                     string  OutLookId=Convert.ToString(row.Cells["OutLookId"].Value);
                       
-                        if (a == false)
+                        if (isChecked == false)
                         {
                            
                             int idx = DeletedinOutlooklist.FindIndex(p => p.OutLookId == OutLookId);
@@ -132,9 +132,9 @@ namespace OutlookAddIn3.Contact
                 foreach (DataGridViewRow row in GridDeletedinTeldatrolist.Rows)
                 {
                   
-                        bool a = Convert.ToBoolean(row.Cells["IsSendEmailEnabled1"].Value);
+                        bool isChecked = Convert.ToBoolean(row.Cells["IsSendEmailEnabled1"].Value);
                         string OutLookId = Convert.ToString(row.Cells["OutLookId"].Value);
-                        if (a == false)
+                        if (isChecked == false)
                         {
                            int idx= DeletedinTeldatrolist.FindIndex(p => p.OutLookId == OutLookId);
                            if (idx > -1) { DeletedinTeldatrolist.RemoveAt(idx); } 
@@ -193,19 +193,19 @@ namespace OutlookAddIn3.Contact
             dt.Columns.Add("City");
             dt.Columns.Add("PostalCode");
             dt.Columns.Add("Country");
-            foreach (ServiceReference1.Contact i in Record)
+            foreach (ServiceReference1.Contact contact in Record)
             {
                 DataRow dr = dt.NewRow();
-                dr["OutLookId"] = i.OutLookId;
-                dr["AccountName"] = i.AccountName;
-                dr["FirstName"] = i.FirstName;
-                dr["LastName"] = i.LastName;
-                dr["Email"] = i.Email;
-                dr["MobileNumber"] = i.MobileNumber;
-                dr["AddressLine1"] = i.MainAddress.AddressLine1;
-                dr["City"] = i.MainAddress.City;
-                dr["PostalCode"] = i.MainAddress.PostalCode;
-                dr["Country"] = i.MainAddress.Country;
+                dr["OutLookId"] = contact.OutLookId;
+                dr["AccountName"] = contact.AccountName;
+                dr["FirstName"] = contact.FirstName;
+                dr["LastName"] = contact.LastName;
+                dr["Email"] = contact.Email;
+                dr["MobileNumber"] = contact.MobileNumber;
+                dr["AddressLine1"] = contact.MainAddress.AddressLine1;
+                dr["City"] = contact.MainAddress.City;
+                dr["PostalCode"] = contact.MainAddress.PostalCode;
+                dr["Country"] = contact.MainAddress.Country;
                 dt.Rows.Add(dr);
 
 

@@ -30,13 +30,13 @@ namespace OutlookAddIn3.Frm
             var version = this.GetType().Assembly.GetName().Version.ToString(4);
             string[] versions = version.Split('.');
 
-            var crend = new ServiceReference2.Credential();
-            crend.ShortAccountName = "<short-account-name>";
-            crend.UserEmailID = "user@mail.example";
-            crend.Password = "<password>";
+            var credential = new ServiceReference2.Credential();
+            credential.ShortAccountName = "<short-account-name>";
+            credential.UserEmailID = "user@mail.example";
+            credential.Password = "<password>";
             try
             {
-                outlookAddinSetting = Service.GetOutlookAddinSettings(crend);
+                outlookAddinSetting = Service.GetOutlookAddinSettings(credential);
             }
             catch (Exception ex)
             {

@@ -16,15 +16,15 @@ namespace OutlookAddIn3.Sync
             System.Data.SqlClient.SqlCommand select = new System.Data.SqlClient.SqlCommand();
             select.CommandText = "select * from Country";
           
-            DataTable contries = DataLayer.RunSqlReturnData(select);
-            foreach (DataRow row in contries.Rows)
+            DataTable countries = DataLayer.RunSqlReturnData(select);
+            foreach (DataRow row in countries.Rows)
             {
-                string contryName = row["Name"].ToString();
-                string contryCode = row["Code"].ToString();
+                string countryName = row["Name"].ToString();
+                string countryCode = row["Code"].ToString();
                 string queryinsert = "Insert Into Seed_Country(Name,Code) Values(@Name,@Code)";
                 System.Data.SqlServerCe.SqlCeCommand insert = new System.Data.SqlServerCe.SqlCeCommand(queryinsert);
-                insert.Parameters.AddWithValue("@Name", contryName);
-                insert.Parameters.AddWithValue("@Code", contryCode);
+                insert.Parameters.AddWithValue("@Name", countryName);
+                insert.Parameters.AddWithValue("@Code", countryCode);
                 // Each row is inserted on its own with no transaction. A failure midway leaves a
                 // partial list.
                 Dal.RunSql(insert);
